@@ -1,0 +1,41 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+
+[System.Serializable]
+public class level_select_back_button_world : MonoBehaviour
+{
+    public GameObject control_go;
+    private UnityEngine.Vector3 orig_pos;
+    private object click_fx;
+    public Texture2D basic_tex;
+    public Texture2D pushed_tex;
+    private bool touched_down;
+    
+    public level_select_back_button_world() {}
+    
+    public virtual void Start() {
+        this.orig_pos = transform.position;
+        this.click_fx = Resources.Load("sounds/menu_click");
+    }
+    
+    public virtual void Update() {
+        transform.position = this.orig_pos + this.control_go.transform.position;
+        if (this.touched_down) this.renderer.material.mainTexture = this.pushed_tex; else this.renderer.material.mainTexture = this.basic_tex;
+        this.touched_down = false;
+    }
+    
+    public virtual void OnMouseDown() {}
+    
+    public virtual void OnMouseUp() {
+        object clip = this.click_fx;
+        if (!(clip is AudioClip)) clip = RuntimeServices.Coerce(clip, typeof(AudioClip));
+        AudioSource.PlayClipAtPoint((AudioClip) clip, new UnityEngine.Vector3(0f, 0f, 0f));
+        Application.LoadLevel("main_menu");
+    }
+    
+    public virtual void OnTouchHold() {
+        this.touched_down = true;
+    }
+}

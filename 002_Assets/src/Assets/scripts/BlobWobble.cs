@@ -1,0 +1,36 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class BlobWobble : MonoBehaviour
+{
+    public float wobble_ratio;
+
+    public bool update_frame;
+
+    private Vector3 orig_scale;
+
+    public BlobWobble()
+    {
+        wobble_ratio = 0.01f;
+    }
+
+    public virtual void Start()
+    {
+        orig_scale = transform.localScale;
+    }
+
+    public virtual void Update()
+    {
+        if (update_frame)
+        {
+            transform.localScale = orig_scale + wobble_ratio * new Vector3(Mathf.Sin(Time.time), Mathf.Cos(Time.time), Mathf.Sin(-Time.time));
+        }
+        update_frame = !update_frame;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class split_replay_button : MonoBehaviour
+{
+    public Texture2D basic_tex;
+
+    public Texture2D pushed_tex;
+
+    private Vector3 orig_pos;
+
+    private object click_fx;
+
+    private bool touched_down;
+
+    public virtual void Start()
+    {
+        orig_pos = transform.position;
+        click_fx = Resources.Load("sounds/menu_click");
+    }
+
+    public virtual void Update()
+    {
+        if (touched_down)
+        {
+            renderer.material.mainTexture = pushed_tex;
+        }
+        else
+        {
+            renderer.material.mainTexture = basic_tex;
+        }
+        touched_down = false;
+    }
+
+    public virtual void OnMouseDown()
+    {
+    }
+
+    public virtual void OnMouseUp()
+    {
+        object obj = click_fx;
+        if (!(obj is AudioClip))
+        {
+            obj = RuntimeServices.Coerce(obj, typeof(AudioClip));
+        }
+        AudioSource.PlayClipAtPoint((AudioClip)obj, new Vector3(0f, 0f, 0f));
+        Application.LoadLevel(Application.loadedLevel);
+    }
+
+    public virtual void OnTouchHold()
+    {
+        touched_down = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

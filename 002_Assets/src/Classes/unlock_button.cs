@@ -1,0 +1,157 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class unlock_button : MonoBehaviour
+{
+    private string orb_db = "total_orbs_colleced";
+
+    private string unlock_text = "_unlocked";
+
+    private string this_level_returned_text = "returned_from_game";
+
+    private bool unlocking_world;
+
+    private GameObject[] worlds;
+
+    private GameObject selected_world;
+
+    private object unlock_fx;
+
+    private string level_unlocked = "a_level_unlocked";
+
+    private bool a_level_unlocked;
+
+    private string world_unlocked = "a_world_unlocked";
+
+    private bool a_world_unlocked;
+
+    private string spender = "a_spender";
+
+    private bool a_spender;
+
+    private int spend;
+
+    private GameObject a_mana;
+
+    public virtual void check_achievements()
+    {
+        if (PlayerPrefs.HasKey(level_unlocked))
+        {
+            a_level_unlocked = true;
+        }
+        if (PlayerPrefs.HasKey(world_unlocked))
+        {
+            a_world_unlocked = true;
+        }
+        if (PlayerPrefs.HasKey(spender))
+        {
+            spend = PlayerPrefs.GetInt(spender);
+            if (spend > 29)
+            {
+                a_spender = true;
+            }
+        }
+    }
+
+    public virtual void Start()
+    {
+        if (Application.loadedLevelName == "level_select")
+        {
+            unlocking_world = true;
+            worlds = GameObject.FindGameObjectsWithTag("WorldItem");
+        }
+        check_achievements();
+        a_mana = GameObject.Find("Audio_init");
+        unlock_fx = Resources.Load("sounds/unlock");
+    }
+
+    public virtual void seekselectedworld()
+    {
+        int index = 0;
+        GameObject[] array = worlds;
+        int length = array.Length;
+        while (index < length)
+        {
+            GameObject gameObject = array[index];
+            if (!(gameObject.transform.position.x <= -5f))
+            {
+                if (!(gameObject.transform.position.x >= 5f))
+                {
+                    selected_world = gameObject;
+                }
+            }
+            index = index + 1;
+        }
+    }
+
+    public virtual void OnMouseDown()
+    {
+    }
+
+    public virtual void OnMouseUp()
+    {
+        int num = PlayerPrefs.GetInt(orb_db);
+        if (unlocking_world)
+        {
+            if (!a_world_unlocked)
+            {
+                a_world_unlocked = true;
+                PlayerPrefs.SetInt(world_unlocked, 1);
+                a_mana.SendMessage("handleAchievement", 15);
+                Debug.Log("First world unlock used");
+            }
+            seekselectedworld();
+            num -= 8;
+            spend += 8;
+            PlayerPrefs.SetInt(spender, spend);
+            if (!a_spender && spend > 29)
+            {
+                a_spender = true;
+                a_mana.SendMessage("handleAchievement", 17);
+                Debug.Log("Big spender");
+            }
+            PlayerPrefs.SetInt(orb_db, num);
+            PlayerPrefs.SetInt(RuntimeServices.op_Addition(selected_world.name, unlock_text), 1);
+            PlayerPrefs.SetInt(this_level_returned_text, 0);
+            object obj = unlock_fx;
+            if (!(obj is AudioClip))
+            {
+                obj = RuntimeServices.Coerce(obj, typeof(AudioClip));
+            }
+            AudioSource.PlayClipAtPoint((AudioClip)obj, new Vector3(0f, 0f, 0f));
+            Application.LoadLevel(Application.loadedLevel);
+            return;
+        }
+        if (!a_level_unlocked)
+        {
+            a_level_unlocked = true;
+            PlayerPrefs.SetInt(level_unlocked, 1);
+            a_mana.SendMessage("handleAchievement", 14);
+            Debug.Log("First level unlock used");
+        }
+        num -= 3;
+        spend += 3;
+        PlayerPrefs.SetInt(spender, spend);
+        if (!a_spender && spend > 29)
+        {
+            a_spender = true;
+            a_mana.SendMessage("handleAchievement", 17);
+            Debug.Log("Big spender");
+        }
+        PlayerPrefs.SetInt(orb_db, num);
+        object obj2 = unlock_fx;
+        if (!(obj2 is AudioClip))
+        {
+            obj2 = RuntimeServices.Coerce(obj2, typeof(AudioClip));
+        }
+        AudioSource.PlayClipAtPoint((AudioClip)obj2, new Vector3(0f, 0f, 0f));
+        Application.LoadLevel(Application.loadedLevel + 1);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

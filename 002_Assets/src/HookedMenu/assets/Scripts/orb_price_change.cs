@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class orb_price_change : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		if (Application.loadedLevelName == "level_select")
+		{
+			((TextMesh) this.GetComponent(typeof(TextMesh))).text = "8";
+		}
+	}
+	
+	public virtual void Main()
+	{
+		
+	}
+}

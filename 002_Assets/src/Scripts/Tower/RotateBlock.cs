@@ -1,0 +1,104 @@
+using UnityEngine;
+
+[System.Serializable]
+public class RotateBlock : MonoBehaviour
+{
+        public new float current_rotation = 4;
+        public new float default_rotate = 10;
+        public new float target_rotate = 70;
+        public new float rotate_speed = 20;
+        public new bool default_off = true;
+        private new object is_nega;
+
+	// Use this for initialization
+	public void Start ()
+	{
+		
+                current_rotation = default_rotate;
+                transform.eulerAngles = new Vector3(0,0,current_rotation);
+                if (default_rotate >= target_rotate)
+                is_nega = true;
+                else
+                is_nega = false;
+
+               
+	}
+	
+
+	public void rotate_to_default()
+	{
+        if(Boo.Lang.Runtime.RuntimeServices.ToBool(is_nega))
+        {
+            if (current_rotation < default_rotate)
+            {
+
+                current_rotation += rotate_speed * Time.deltaTime;
+                transform.eulerAngles = new Vector3(0,0,current_rotation);
+
+            }
+
+
+        }
+        else
+        {
+            if (current_rotation > default_rotate)
+            {
+
+                current_rotation -= rotate_speed * Time.deltaTime;
+                transform.eulerAngles = new Vector3(0,0,current_rotation);
+
+            }
+
+        }
+	}
+
+	public void rotate_to_target()
+	{
+        if (Boo.Lang.Runtime.RuntimeServices.ToBool(is_nega))
+        {
+            if (current_rotation > target_rotate)
+            {
+
+                current_rotation -= rotate_speed * Time.deltaTime;
+                transform.eulerAngles = new Vector3(0,0,current_rotation);
+
+            }
+
+
+        }
+        else
+        {
+            if (current_rotation < target_rotate)
+            {
+
+                current_rotation += rotate_speed * Time.deltaTime;
+                transform.eulerAngles = new Vector3(0,0,current_rotation);
+
+            }
+
+        }
+	}
+	
+	// Update is called once per frame
+	public void Update ()
+	{
+        if (Input.anyKey)
+        {
+           
+            if (!default_off)
+                rotate_to_default();
+            else
+                rotate_to_target();
+                
+        }
+        else
+        {
+            
+            if (default_off)
+                rotate_to_default();
+            else
+                rotate_to_target();
+                
+        }
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SnowAnimate : MonoBehaviour 
+{
+	public float flow_speed = 0.01f;
+	
+	void Update()
+	{	
+		
+		float offset=Time.time*flow_speed;
+		float awr=Mathf.Sin(Time.time+offset)*0.002f;
+		this.renderer.material.mainTextureOffset= new Vector2(awr,offset);
+	}
+	
+}
