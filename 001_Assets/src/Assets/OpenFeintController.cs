@@ -125,4 +125,30 @@ public class OpenFeintController : MonoBehaviour
 			if(!Application.isEditor)
 				openFeint.OpenDashboard ();
 		}
+		void ReportAchievement (int id)
+		{
+				if (!Application.isEditor && openFeint.isUserLoggedIn ())
+						openFeint.UnlockAchievement (id);
+		}
+		void ReportScore (int score)
+		{
+				ReportScore (score, "696166");
+		}
+		void IsReportedSuccessfully (int id)
+		{
+				if (!Application.isEditor && openFeint.IsAchievementUnlocked (id.ToString ()))
+						gameObject.SendMessage ("ReportedSuccessfully", id);
+				else
+						ReportAchievement (id);
+		}
+		void ViewOurLeaderBoard ()
+		{
+				if (!Application.isEditor)
+						openFeint.LaunchDashboardWithLeaderboardID ("696166");
+		}
+		void ViewAchievements ()
+		{
+				if (!Application.isEditor)
+						openFeint.LaunchAchievements ();
+		}
 }

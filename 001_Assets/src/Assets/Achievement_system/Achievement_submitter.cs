@@ -51,6 +51,7 @@ public class Achievement_submitter : MonoBehaviour {
 	}
 	
 	public void ReportedSuccessfully(int id) {
+		id = System.Array.IndexOf(aIdList, id); //OpenFeint id to index
 		if (PlayerPrefs.HasKey(a_add+id.ToString())) {
 			PlayerPrefs.SetInt(a_add+id.ToString(),0);
 		}
