@@ -2,6 +2,7 @@
 // and scenes of a test's own for the menus. The engine is static: tests run one at a time.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -43,6 +44,19 @@ public static class Game
     public static void Tap(GameObject go) { Host.Tap(Host.ScreenPoint(go)); }
 
     public static GameObject Find(string name) { return GameObject.Find(name); }
+
+    /// <summary>Whether achievement number a (as the scripts send it to handleAchievement) reached OpenFeint.</summary>
+    public static bool Reached(int a)
+    {
+        object submitter = Find("Audio_init").GetComponent<Achievement_submitter>();
+        int[] ids = (int[])typeof(Achievement_submitter).GetField("aIdList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(submitter);
+        return OpenFeintFacade.Unlocked.Contains(ids[a - 1].ToString());
+    }
+
+    /// <summary>Starts a loaded level with a touch where no gadget is.</summary>
+    public static void Begin() { Host.Tap(Empty); }
+
+    public static readonly Vector2 Empty = new Vector2(900, 60);
 
     public static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
 

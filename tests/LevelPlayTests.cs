@@ -5,9 +5,9 @@ using Xunit;
 // J1-J4: blueprint, start and HUD, death and respawn, orbs.
 public class LevelPlayTests
 {
-    static readonly Vector2 empty = new Vector2(900, 60);
-
     public LevelPlayTests() { Game.Start(); }
+
+    static bool Drawn(string texture) { return Host.Draws.Any(d => d.content == texture); }
 
     [Fact]
     public void J1_first_level_of_a_mechanic_shows_its_blueprint_once()
@@ -16,7 +16,7 @@ public class LevelPlayTests
         Host.Load("level_sky_01");
         Host.Step();
         Assert.Equal("blueprint_gas", Application.loadedLevelName);
-        Host.Tap(empty);
+        Host.Tap(Game.Empty);
         Host.Step();
         Assert.Equal("level_sky_01", Application.loadedLevelName);
         Assert.True(PlayerPrefs.HasKey("blueprint_gas"));
@@ -24,8 +24,106 @@ public class LevelPlayTests
         Host.Step();
         Assert.Equal("level_sky_01", Application.loadedLevelName);
         Host.Load("blueprint_gas");
-        Host.Tap(empty);
+        Game.Tap(Game.Find("BlueprintExit"));
         Host.Step();
         Assert.Equal("level_select", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void J2_level_waits_for_a_touch_then_plays_with_timer_and_pause_icon()
+    {
+        BlobScript blob = Game.Level("level_sky_01");
+        Host.Step(10);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Drawn("start_icon"));
+        Assert.Equal(new Vector3(0, 10, 0), blob.transform.position);
+        Game.Begin();
+        Assert.Equal(1.5f, Time.timeScale);
+        Host.Step(20);
+        Assert.False(Drawn("start_icon"));
+        Assert.True(Drawn("pause_icon"));
+        Assert.Matches(@"^\d+\.\d$", Game.Text("Timer Text"));
+        Assert.True(Game.Find("Timer Text").GetComponent<Timer>().GetTime() > 0.5f);
+        Assert.Contains(Game.Find("Skin").renderer.material.mainTexture, blob.skins);
+        Assert.Equal("face_down", Game.Find("Facee").renderer.material.mainTexture.name);
+    }
+
+    [Fact]
+    public void J3_fire_kills_with_a_puff_and_the_blob_respawns()
+    {
+        BlobScript blob = Game.Level("level_sky_01");
+        Game.Begin();
+        Physics.gravity = -Physics.gravity;
+        blob.rigidbody.velocity = new Vector3(0, -15, 0);
+        Game.Until(() => Host.Sounds.Contains("burning"));
+        Host.Step();
+        Assert.NotNull(Game.Find("PrefabDeadBlobBlack(Clone)"));
+        Assert.Null(Game.Find("PrefabDeadBlobGreen(Clone)"));
+        Assert.True(blob.transform.position.y > 9.5f);
+        Assert.True(Game.Find("Timer Text").GetComponent<Timer>().GetTime() < 0.1f);
+        Assert.Equal(-9.81f, Physics.gravity.y);
+        Assert.Equal(1, PlayerPrefs.GetInt("a_totaldeadcomrades"));
+        Assert.True(Game.Reached(18) && Game.Reached(1));
+    }
+
+    [Fact]
+    public void J3_other_deaths_splat_and_rare_ones_give_achievements()
+    {
+        PlayerPrefs.SetInt("a_totaldeadcomrades", 1000);
+        PlayerPrefs.SetInt("a_killedin2seconds", 1);
+        BlobScript blob = Game.Level("level_sky_01");
+        Game.Find("Fire").name = "Spikes";
+        Game.Begin();
+        Game.Until(() => Game.Find("PrefabDeadBlobGreen(Clone)") != null);
+        Assert.True(Game.Reached(2));
+        Assert.False(Game.Reached(1) || Game.Reached(18));
+        Game.Find("Spikes").active = false;
+        GameObject top = Scenes.Make("Destroyer_Top", "Destroyer", new Vector3(0, 5, 0), typeof(BoxCollider));
+        top.collider.isTrigger = true;
+        Game.Until(() => Game.Reached(19));
+        Assert.Null(Game.Find("PrefabDeadBlobBlack(Clone)"));
+    }
+
+    [Fact]
+    public void J3_inverted_gravity_level_restores_its_own_gravity()
+    {
+        Game.Level("level_mystery_12");
+        Assert.Equal(9.81f, Physics.gravity.y);
+        Game.Begin();
+        Physics.gravity = -Physics.gravity;
+        Game.Until(() => Host.Sounds.Contains("burning"));
+        Assert.Equal(9.81f, Physics.gravity.y);
+    }
+
+    [Fact]
+    public void J4_orb_is_collected_counted_shown_and_gone_next_visit()
+    {
+        BlobScript blob = Game.Level("level_sky_01");
+        Game.Find("Fire").active = false;
+        Game.Find("Star").active = false;
+        Game.Begin();
+        Game.Until(() => Game.Find("PrefabOrbShow(Clone)") != null);
+        Host.Step();
+        Assert.Equal(1, PlayerPrefs.GetInt("level_sky_01_orb_collected"));
+        Assert.Equal(1, PlayerPrefs.GetInt("total_orbs_colleced"));
+        Assert.Equal("1", Game.Text("PrefabOrbShow(Clone)"));
+        Assert.Contains("orb", Host.Sounds);
+        Assert.Null(Game.Find("Orb"));
+        Assert.True(Game.Reached(8));
+        Host.StepSeconds(6 / 1.5f + 0.1f);
+        Assert.Null(Game.Find("PrefabOrbShow(Clone)"));
+        Host.Load("level_sky_01");
+        Assert.Null(Game.Find("Orb"));
+    }
+
+    [Fact]
+    public void J4_fiftieth_orb_gives_its_achievement()
+    {
+        PlayerPrefs.SetInt("a_collected50orbs", 49);
+        Game.Level("level_sky_02");
+        Game.Find("Fire").active = false;
+        Game.Begin();
+        Game.Until(() => Game.Reached(4));
+        Assert.False(Game.Reached(8));
     }
 }
