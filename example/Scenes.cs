@@ -126,9 +126,9 @@ public static class Scenes
         fire.GetComponent<FireChange>().always_on = false;
         GameObject orb = Make("Orb", "Orb", new Vector3(0, 0, 0), typeof(Renderer), typeof(SphereCollider), typeof(orb_logic));
         orb.collider.isTrigger = true;
-        GameObject star = Make("Star", "Star", new Vector3(0, -5, 0), typeof(Renderer), typeof(BoxCollider));
+        GameObject star = Make("Star", "Star", new Vector3(0, -5, 0), typeof(Renderer), typeof(BoxCollider), typeof(Vortex_rotate));
         star.collider.isTrigger = true;
-        star.transform.localScale = new Vector3(2, 2, 1);
+        ((BoxCollider)star.collider).size = new Vector3(2, 2, 1);
         GameObject bottom = Make("Destroyer_bottom", "Destroyer", new Vector3(0, -30, 0), typeof(BoxCollider));
         bottom.collider.isTrigger = true;
         bottom.transform.localScale = new Vector3(100, 1, 10);

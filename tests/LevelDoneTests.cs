@@ -53,7 +53,7 @@ public class LevelDoneTests
         BlobScript blob = Game.Level("level_sky_03");
         Game.Find("Fire").active = false;
         Game.Find("Star").transform.position = new Vector3(0, -2100, 0);
-        Game.Find("Star").transform.localScale = new Vector3(2, 20, 1);
+        ((BoxCollider)Game.Find("Star").collider).size = new Vector3(2, 20, 1);
         Game.Find("Destroyer_bottom").active = false;
         Game.Begin();
         Game.Until(() => Game.Find("PrefabNextLevel(Clone)") != null, 2000);
