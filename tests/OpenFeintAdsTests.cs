@@ -66,9 +66,9 @@ public class OpenFeintAdsTests
         Game.Level("level_sky_02");
         Host.Tap(empty);
         Host.FrameTime = 0.5f;
-        RealTime(44);
+        RealTime(44.5f);
         Assert.False(Ad().shown);
-        RealTime(47);
+        RealTime(45.5f);
         Assert.True(Ad().shown);
         RealTime(61);
         Assert.False(Ad().shown);

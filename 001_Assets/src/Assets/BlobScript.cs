@@ -227,7 +227,7 @@ public class BlobScript: MonoBehaviour  {
 			StartPause();
 		}
 		//AD
-		if ((int)Time.realtimeSinceStartup%adShowLoop>adShowLoop-adShowTime) {
+		if ((int)Time.realtimeSinceStartup%adShowLoop>=adShowLoop-adShowTime) {
 			if (!showingAd) {showingAd=true;
 				a_mana.SendMessage("ShowAds");
 			}
