@@ -136,6 +136,7 @@ public class level_select_button : MonoBehaviour
 	
 	public virtual void  LevelReset (){
 		lock_lgo.renderer.enabled = false;
+		locked_level = false;
 		star_1go.renderer.enabled = false;
 		star_2go.renderer.enabled = false;
 		star_3go.renderer.enabled = false;
