@@ -197,6 +197,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in Behaviours(true)) if (!b.destroyed && b.started && b.enabled) Call(b, "Update", new object[0]);
             foreach (MonoBehaviour b in Behaviours(true)) if (!b.destroyed && b.started && b.enabled) Call(b, "OnGUI", new object[0]);
+            Host.clickAt = null;
             foreach (Object o in pendingDestroy.ToList()) DestroyNow(o);
             pendingDestroy.Clear();
         }
