@@ -189,18 +189,21 @@ namespace UnityEngine
                 Load(scene);
             }
             foreach (MonoBehaviour b in Behaviours(true))
-                if (!b.started && b.awoken && !b.destroyed) { b.started = true; Call(b, "Start", new object[0]); }
+                if (!b.started && b.awoken && Live(b)) { b.started = true; Call(b, "Start", new object[0]); }
             if (Time.timeScale > 0)
             {
-                foreach (MonoBehaviour b in Behaviours(true)) if (!b.destroyed && b.started) Call(b, "FixedUpdate", new object[0]);
+                foreach (MonoBehaviour b in Behaviours(true)) if (b.started && Live(b)) Call(b, "FixedUpdate", new object[0]);
                 PhysicsStep();
             }
-            foreach (MonoBehaviour b in Behaviours(true)) if (!b.destroyed && b.started && b.enabled) Call(b, "Update", new object[0]);
-            foreach (MonoBehaviour b in Behaviours(true)) if (!b.destroyed && b.started && b.enabled) Call(b, "OnGUI", new object[0]);
+            foreach (MonoBehaviour b in Behaviours(true)) if (b.started && Live(b)) Call(b, "Update", new object[0]);
+            foreach (MonoBehaviour b in Behaviours(true)) if (b.started && Live(b)) Call(b, "OnGUI", new object[0]);
             Host.clickAt = null;
             foreach (Object o in pendingDestroy.ToList()) DestroyNow(o);
             pendingDestroy.Clear();
         }
+
+        // still there, enabled and active after what the scripts before it did in this frame
+        static bool Live(MonoBehaviour b) { return !b.destroyed && b.enabled && b.owner.activeInHierarchy; }
 
         internal static List<Collider> Colliders()
         {
