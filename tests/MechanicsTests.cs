@@ -20,6 +20,13 @@ public class MechanicsTests
     static float Z(Component c) { return c.transform.eulerAngles.z; }
     static Texture2D[] Tex(int n) { return Enumerable.Range(0, n).Select(i => new Texture2D("f" + i)).ToArray(); }
     static Mesh Tri(float x, float y) { return new Mesh { vertices = new[] { Vector3.zero, new Vector3(x, 0, 0), new Vector3(0, y, 0) }, normals = new[] { Vector3.back, Vector3.back, Vector3.back } }; }
+    static HeavyObjectMove Heavy()
+    {
+        HeavyObjectMove m = Add<HeavyObjectMove>(Vector3.zero, typeof(Renderer));
+        m.move_distance = 1;
+        m.gameObject.AddComponent<HeavyObjectAnimate>().runningframes = Tex(2);
+        return m;
+    }
     static Rigidbody Body(string tag, Vector3 at)
     {
         Rigidbody r = Scenes.Make("Body", tag, at, typeof(Rigidbody), typeof(SphereCollider)).rigidbody;
@@ -36,8 +43,7 @@ public class MechanicsTests
             lift = Add<ElevatorBlock>(new Vector3(3, 16, 0)); lift.min = 15;
             auto = Add<ElevatorBlockAuto>(new Vector3(1, -14, 0)); auto.max_level = -12;
             force = Add<ElevatorBlockForce>(Vector3.zero, typeof(Rigidbody)); force.rigidbody.isKinematic = true;
-            heavy = Add<HeavyObjectMove>(Vector3.zero, typeof(Renderer)); heavy.move_distance = 1;
-            heavy.gameObject.AddComponent<HeavyObjectAnimate>().runningframes = Tex(2);
+            heavy = Heavy();
             gear = Add<gears>(Vector3.zero, typeof(Rigidbody)); gear.rigidbody.isKinematic = true;
         });
         Hold(0.5f);
@@ -56,5 +62,46 @@ public class MechanicsTests
         Assert.Equal(0, At(heavy).y, 1);
         Assert.Equal("Untagged", heavy.tag);
         Assert.Equal(340, Z(gear), 0);
+    }
+
+    [Fact]
+    public void J11_heavy_object_by_itself_is_deadly_one_way_only()
+    {
+        HeavyObjectMove down = null, side = null;
+        Host.Build(() =>
+        {
+            down = Heavy(); down.automatic = true;
+            side = Heavy(); side.automatic = true; side.left_right = true;
+            HeavyObjectAnimate a = side.GetComponent<HeavyObjectAnimate>(); a.side_ways = a.coming_back = true;
+        });
+        Host.StepSeconds(0.5f);
+        Assert.Equal(-0.55f, At(down).y, 1);
+        Assert.Equal(-0.55f, At(side).x, 1);
+        Assert.Equal("Destroyer", down.tag);
+        Assert.Equal("Untagged", side.tag);
+        Host.StepSeconds(1);
+        Assert.Equal(-0.45f, At(down).y, 1);
+        Assert.Equal("Untagged", down.tag);
+        Assert.Equal("Destroyer", side.tag);
+    }
+
+    [Fact]
+    public void J11_gear_turns_by_itself_and_travels_between_its_limits_unless_standing_still()
+    {
+        gears a = null, b = null;
+        Host.Build(() =>
+        {
+            a = Add<gears>(Vector3.zero, typeof(Rigidbody)); a.auto_rotate = true; a.clockwise = a.side_ways = false;
+            b = Add<gears>(Vector3.zero, typeof(Rigidbody)); b.auto_rotate = b.stand_still = true;
+            a.rigidbody.isKinematic = b.rigidbody.isKinematic = true;
+        });
+        float lo = 0, hi = 0;
+        for (int i = 0; i < 600; i++) { Host.Step(); lo = Math.Min(lo, At(a).y); hi = Math.Max(hi, At(a).y); }
+        Assert.Equal(-6, lo, 0);
+        Assert.Equal(0, hi, 0);
+        Assert.True(At(a).y > lo + 2);
+        Assert.Equal(240, Z(a), 0);
+        Assert.Equal(120, Z(b), 0);
+        Assert.Equal(Vector3.zero, At(b));
     }
 }
