@@ -104,4 +104,41 @@ public class MechanicsTests
         Assert.Equal(120, Z(b), 0);
         Assert.Equal(Vector3.zero, At(b));
     }
+
+    [Fact]
+    public void J12_blocks_turn_to_target_while_touched_and_back_when_released()
+    {
+        RotateBlock block = null; RotateBlockForce force = null; RotateBlockAuto auto = null;
+        Host.Build(() =>
+        {
+            block = Add<RotateBlock>(Vector3.zero);
+            force = Add<RotateBlockForce>(Vector3.zero, typeof(Rigidbody)); force.rigidbody.isKinematic = true;
+            auto = Add<RotateBlockAuto>(Vector3.zero);
+        });
+        Hold(1);
+        Assert.Equal(30, Z(block), 0);
+        Assert.Equal(30, Z(force), 0);
+        Release(2);
+        Assert.Equal(10, Z(block), 0);
+        Assert.Equal(10, Z(force), 0);
+        Assert.Equal(354, Z(auto), 0);
+    }
+
+    [Fact]
+    public void J12_blocks_turning_down_and_on_by_default_go_to_target_when_released()
+    {
+        RotateBlock block = null; RotateBlockForce force = null;
+        Host.Build(() =>
+        {
+            block = Add<RotateBlock>(Vector3.zero); block.default_rotate = 70; block.target_rotate = 10; block.default_off = false;
+            force = Add<RotateBlockForce>(Vector3.zero, typeof(Rigidbody)); force.default_rotate = 70; force.target_rotate = 10; force.default_off = false;
+            force.rigidbody.isKinematic = true;
+        });
+        Release(4);
+        Assert.Equal(10, Z(block), 0);
+        Assert.Equal(10, Z(force), 0);
+        Hold(1);
+        Assert.Equal(30, Z(block), 0);
+        Assert.Equal(30, Z(force), 0);
+    }
 }
