@@ -27,6 +27,7 @@ public class MechanicsTests
         m.gameObject.AddComponent<HeavyObjectAnimate>().runningframes = Tex(2);
         return m;
     }
+    static Vector3 Vertex(Component c, int i) { return c.GetComponent<MeshCollider>().sharedMesh.vertices[i]; }
     static Rigidbody Body(string tag, Vector3 at)
     {
         Rigidbody r = Scenes.Make("Body", tag, at, typeof(Rigidbody), typeof(SphereCollider)).rigidbody;
@@ -140,5 +141,41 @@ public class MechanicsTests
         Hold(1);
         Assert.Equal(30, Z(block), 0);
         Assert.Equal(30, Z(force), 0);
+    }
+
+    [Fact]
+    public void J13_shapes_morph_while_touched_and_the_shrinker_regrows_pushing_the_blob()
+    {
+        FreeShape shape = null; FreeShape_v2 shape2 = null; ScaleChange scale = null; ShrinkerAnimation blink = null; Rigidbody blob = null;
+        Host.Build(() =>
+        {
+            Scenes.Make("test_02", null, Vector3.zero, typeof(MeshFilter)).GetComponent<MeshFilter>().sharedMesh = Tri(2, 3);
+            shape = Add<FreeShape>(Vector3.zero, typeof(MeshFilter), typeof(MeshCollider));
+            shape.GetComponent<MeshFilter>().sharedMesh = Tri(1, 1);
+            shape2 = Add<FreeShape_v2>(Vector3.zero, typeof(MeshFilter), typeof(MeshCollider));
+            shape2.GetComponent<MeshFilter>().sharedMesh = Tri(1, 1);
+            shape2.target_shape = Tri(2, 3);
+            scale = Add<ScaleChange>(new Vector3(10, 0, 0), typeof(BoxCollider));
+            blink = Add<ShrinkerAnimation>(new Vector3(10, 0, 0), typeof(Renderer), typeof(BoxCollider));
+            blink.collider.isTrigger = true;
+            scale.transform.localScale = blink.transform.localScale = new Vector3(4, 4, 4);
+            blob = Body("Collecter", new Vector3(11.5f, 0, 0));
+        });
+        Hold(0.5f);
+        Assert.Equal(new Vector3(0, 2, 0), Vertex(shape, 2));
+        Assert.Equal(new Vector3(0, 2, 0), Vertex(shape2, 2));
+        Assert.Same(shape2.GetComponent<MeshFilter>().sharedMesh, shape2.GetComponent<MeshCollider>().sharedMesh);
+        Game.Until(() => blink.renderer.enabled, 100);
+        Hold(0.5f);
+        Assert.Equal(new Vector3(2, 0, 0), Vertex(shape, 1));
+        Assert.Equal(new Vector3(0, 3, 0), Vertex(shape2, 2));
+        Assert.Equal(2, scale.transform.localScale.x, 1);
+        Assert.Equal(Vector3.zero, blob.velocity);
+        Release(1.1f);
+        Assert.Equal(new Vector3(1, 0, 0), Vertex(shape, 1));
+        Assert.Equal(new Vector3(0, 1, 0), Vertex(shape2, 2));
+        Assert.Equal(4, scale.transform.localScale.x, 1);
+        Assert.True(blob.velocity.x > 1 && At(blob).x > 14);
+        Assert.False(blink.renderer.enabled);
     }
 }

@@ -135,12 +135,11 @@ namespace UnityEngine
 
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
         {
-            Vector3 from = explosionPosition - new Vector3(0, upwardsModifier, 0);
-            Vector3 d = position - from;
-            float dist = d.magnitude;
+            // as in Unity: the upwards modifier lowers the centre for the direction only, not for the radius
+            float dist = (position - explosionPosition).magnitude;
             if (explosionRadius > 0 && dist > explosionRadius) return;
             float falloff = explosionRadius > 0 ? 1 - dist / explosionRadius : 1;
-            AddForce(d.normalized * (explosionForce * falloff));
+            AddForce((position - explosionPosition + new Vector3(0, upwardsModifier, 0)).normalized * (explosionForce * falloff));
         }
 
         public void MovePosition(Vector3 position) { this.position = position; }
