@@ -178,4 +178,23 @@ public class MechanicsTests
         Assert.True(blob.velocity.x > 1 && At(blob).x > 14);
         Assert.False(blink.renderer.enabled);
     }
+
+    [Fact]
+    public void J13_shrinker_small_unless_touched_bounces_a_body_falling_under_it()
+    {
+        ScaleChange scale = null; Rigidbody body = null;
+        Host.Build(() =>
+        {
+            scale = Add<ScaleChange>(Vector3.zero); scale.starts_maxed = false;
+            scale.transform.localScale = new Vector3(4, 4, 4);
+            body = Body(null, new Vector3(0, -1.9f, 0));
+        });
+        Release(1.1f);
+        Assert.Equal(2, scale.transform.localScale.x, 1);
+        body.velocity = new Vector3(0, -8, 0);
+        Hold(0.02f);
+        Assert.True(body.velocity.y > 0);
+        Hold(1);
+        Assert.Equal(4, scale.transform.localScale.x, 1);
+    }
 }
