@@ -197,4 +197,39 @@ public class MechanicsTests
         Hold(1);
         Assert.Equal(4, scale.transform.localScale.x, 1);
     }
+
+    [Fact]
+    public void J14_fire_shrinks_while_touched_emitted_fires_go_and_spike_and_blade_meet_the_blob()
+    {
+        FireChange fire = null; FireEmitter emitter = null; RollingBlade blade = null;
+        Host.Build(() =>
+        {
+            fire = Add<FireChange>(Vector3.zero, typeof(Renderer)); fire.always_on = false;
+            fire.gameObject.AddComponent<FireAnimate>().frames = Tex(4);
+            emitter = Add<FireEmitter>(new Vector3(5, 0, 0));
+            emitter.fire_object = Host.Prefab(Scenes.Make("PrefabFire", null, Vector3.zero, typeof(Renderer), typeof(FireAnimate)));
+            emitter.fire_object.GetComponent<FireAnimate>().frames = Tex(4);
+            SpikeKiller spike = Add<SpikeKiller>(new Vector3(10, 0, 0), typeof(BoxCollider));
+            spike.death_blob = Host.Prefab(Scenes.Make("PrefabDeadBlob", "Dead", Vector3.zero));
+            blade = Add<RollingBlade>(new Vector3(10, 0, 0), typeof(BoxCollider));
+            spike.collider.isTrigger = blade.collider.isTrigger = true;
+            Body("Collecter", new Vector3(10, 0, 0));
+            Body(null, new Vector3(10, 0, 0));
+        });
+        Host.Step(2);
+        GameObject flame = Game.Find("PrefabFire(Clone)");
+        Assert.Equal(new Vector3(4.8f, 2, 0), At(flame.transform));
+        Hold(0.5f);
+        Assert.False(flame);
+        Assert.Equal("Untagged", fire.tag);
+        Assert.Equal(0.1f, fire.transform.localScale.x, 2);
+        Release(0.5f);
+        Assert.Equal("Destroyer", fire.tag);
+        Assert.Equal(1, fire.transform.localScale.x, 2);
+        Assert.True(fire.gameObject);
+        Assert.Equal(339, blade.transform.eulerAngles.x, 0);
+        Game.Until(() => Game.Find("PrefabFire(Clone)"), 10);
+        Assert.Equal(new Vector3(10, -2, 0.2f), At(GameObject.FindGameObjectsWithTag("Dead").Single().transform));
+        Assert.Equal(new[] { "saw" }, Host.Sounds);
+    }
 }
