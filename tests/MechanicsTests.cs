@@ -232,4 +232,25 @@ public class MechanicsTests
         Assert.Equal(new Vector3(10, -2, 0.2f), At(GameObject.FindGameObjectsWithTag("Dead").Single().transform));
         Assert.Equal(new[] { "saw" }, Host.Sounds);
     }
+
+    [Fact]
+    public void J14_fire_off_by_default_is_deadly_only_from_its_deadly_size_up()
+    {
+        FireChange fire = null;
+        Host.Build(() =>
+        {
+            fire = Add<FireChange>(new Vector3(0, 5, 0)); fire.always_on = fire.default_on = false;
+            fire.turn_off_movement = Vector3.down;
+        });
+        Host.Step();
+        Assert.Equal("Untagged", fire.tag);
+        Assert.Equal(new Vector3(0, 4.1f, 0), At(fire));
+        Host.HoldTouch(empty);
+        for (int i = 0; i < 30; i++)
+        {
+            Host.Step();
+            Assert.Equal(fire.transform.localScale.x < 0.3f ? "Untagged" : "Destroyer", fire.tag);
+        }
+        Assert.Equal(new Vector3(0, 5, 0), At(fire));
+    }
 }
