@@ -253,4 +253,17 @@ public class MechanicsTests
         }
         Assert.Equal(new Vector3(0, 5, 0), At(fire));
     }
+
+    [Fact]
+    public void J14_blob_falls_through_the_fire_while_touched_and_burns_in_it_after_a_tap()
+    {
+        Game.Level("level_sky_01");
+        Hold(1.5f);
+        Assert.Equal(new[] { "orb", "portal_touch" }, Host.Sounds);
+        Release(0.1f);
+        Host.Load("level_sky_01");
+        Host.Tap(empty);
+        Host.StepSeconds(1);
+        Assert.Contains("burning", Host.Sounds);
+    }
 }
