@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// J15-J18: forces, bubbles, vanish blocks, scenery. Levels run at game speed 1.5, as BlobScript sets it.
+public class ForcesSceneryTests
+{
+    public ForcesSceneryTests() { Game.Start(); Time.timeScale = 1.5f; }
+
+    // a scene object with a renderer; the scripts' public fields set as in the editor: textures, arrays, links
+    static GameObject Obj(string name, float x, float y, GameObject link, params Type[] types)
+    {
+        GameObject go = Scenes.Make(name, null, new Vector3(x, y, 0), new[] { typeof(Renderer) }.Concat(types).ToArray());
+        int n = 0;
+        foreach (MonoBehaviour b in types.Select(go.GetComponent).OfType<MonoBehaviour>())
+            foreach (var f in b.GetType().GetFields())
+                if (f.FieldType == typeof(Texture2D[])) f.SetValue(b, Enumerable.Range(0, 4).Select(i => new Texture2D(f.Name + i)).ToArray());
+                else if (f.FieldType == typeof(Texture2D)) f.SetValue(b, new Texture2D(f.Name));
+                else if (f.FieldType == typeof(float[])) f.SetValue(b, new[] { 2f, 2f, 2f, 2f });
+                else if (f.FieldType == typeof(GameObject)) f.SetValue(b, link);
+                else if (f.FieldType == typeof(GameObject[])) f.SetValue(b, new[] { link });
+                else if (f.FieldType == typeof(Color) && (Color)f.GetValue(b) == default(Color)) f.SetValue(b, new Color(n++, 0, 0));
+        return go;
+    }
+
+    static GameObject Zone(string name, float x, float y, GameObject link, params Type[] types)
+    {
+        GameObject go = Obj(name, x, y, link, new[] { typeof(BoxCollider) }.Concat(types).ToArray());
+        go.collider.isTrigger = true;
+        go.transform.localScale = new Vector3(4, 4, 1);
+        return go;
+    }
+
+    static Rigidbody Blob(float x, float y)
+    {
+        Rigidbody r = Scenes.Make("Blob", "Collecter", new Vector3(x, y, 0), typeof(Rigidbody), typeof(SphereCollider)).rigidbody;
+        r.useGravity = false;
+        return r;
+    }
+
+    static GameObject Bubble(Type kind, float x, float y, bool prefab)
+    {
+        GameObject burst = Host.Prefab(Obj("PrefabBubbleBurst", 0, 0, null, typeof(BubbleBurst)));
+        GameObject go = Obj(prefab ? "PrefabBubble" : "Bubble", x, y, burst, typeof(SphereCollider), typeof(Rigidbody), kind);
+        go.collider.isTrigger = go.rigidbody.isKinematic = true;
+        return prefab ? Host.Prefab(go) : go;
+    }
+
+    static float Alpha(GameObject go) { return go.renderer.material.color.a; }
+
+    [Fact]
+    public void J15_magnet_pulls_wind_pushes_while_touched_throw_zone_gravity_switch_and_teleport()
+    {
+        Rigidbody mb = null, wb = null, tb = null, pb = null;
+        GameObject magnet = null, sw = null, exit = null;
+        Host.Build(() =>
+        {
+            magnet = Obj("Magnet", -20, 0, null, typeof(SphereCollider), typeof(MagnetForce), typeof(MagnetAnimate));
+            magnet.GetComponent<MagnetForce>().explosion_radius = 5;
+            mb = Blob(-17, 0);
+            GameObject wind = new GameObject("Wind");
+            Zone("WindZone", 0, 20, null, typeof(WindForce)).GetComponent<WindForce>().default_on = false;
+            Obj("Emitter", 0, 18, Host.Prefab(Obj("PrefabWind", 0, 0, null, typeof(WindAnimate))), typeof(WindEmitter));
+            Game.Find("WindZone").transform.parent = Game.Find("Emitter").transform.parent = wind.transform;
+            wb = Blob(0, 20);
+            Zone("Throw", 20, 0, null, typeof(ThrowZonee)).GetComponent<ThrowZonee>().direction_vector = Vector3.up;
+            tb = Blob(20, 0);
+            sw = Zone("Switch", 0, -20, null, typeof(GravitySwap), typeof(GravityTextureSwap));
+            Blob(0, -20);
+            exit = new GameObject("Exit");
+            exit.transform.position = new Vector3(40, 10, 0);
+            Zone("Teleport", 40, 0, exit, typeof(Teleport));
+            pb = Blob(40, 0);
+        });
+        Host.Step(10);
+        Assert.True(mb.velocity.x < 0 && magnet.renderer.enabled);
+        Assert.Equal(Vector3.zero, wb.velocity);
+        Assert.True(tb.velocity.y > 0);
+        Assert.True(Physics.gravity.y > 0);
+        Assert.Equal("on_tex", sw.renderer.material.mainTexture.name);
+        Assert.Equal(exit.transform.position, pb.position);
+        Assert.Equal(new[] { "switch", "teleport" }, Host.Sounds.OrderBy(s => s));
+        Vector3 pulled = mb.velocity;
+        Host.HoldTouch(Vector2.zero);
+        Host.Step(100);
+        Assert.Equal(pulled, mb.velocity);
+        Assert.False(magnet.renderer.enabled);
+        Assert.True(wb.velocity.x > 0);
+        Assert.NotNull(Game.Find("PrefabWind(Clone)"));
+        Assert.True(Physics.gravity.y > 0);
+    }
+
+    [Fact]
+    public void J15_gravity_swap_flips_once_and_back_after_its_time_limit()
+    {
+        GameObject sw = null;
+        Rigidbody blob = null;
+        Host.Build(() =>
+        {
+            sw = Zone("Switch", 0, 0, null, typeof(GravitySwap), typeof(GravityTextureSwap));
+            sw.GetComponent<GravitySwap>().time_limited = true;
+            sw.GetComponent<GravitySwap>().time_limit = 1;
+            blob = Blob(0, 0);
+        });
+        Action reenter = () => { blob.position = new Vector3(10, 0, 0); Host.Step(); blob.position = Vector3.zero; Host.Step(3); };
+        Host.Step();
+        float flipped = Time.time;
+        reenter();
+        Assert.True(Physics.gravity.y > 0);
+        Assert.Equal("on_tex", sw.renderer.material.mainTexture.name);
+        Game.Until(() => Physics.gravity.y < 0);
+        Assert.InRange(Time.time - flipped, 1, 1.1f);
+        Host.Step(2);
+        Assert.Equal("off_tex", sw.renderer.material.mainTexture.name);
+        reenter();
+        Assert.True(Physics.gravity.y > 0);
+    }
+}
