@@ -117,4 +117,87 @@ public class ForcesSceneryTests
         reenter();
         Assert.True(Physics.gravity.y > 0);
     }
+
+    [Fact]
+    public void J16_emitted_bubble_carries_the_blob_up_and_bursts_on_a_touch()
+    {
+        Rigidbody blob = null;
+        Host.Build(() => { Obj("Emitter", 0, 0, Bubble(typeof(BubbleLight), 0, 0, true), typeof(BubbleEmitter)); blob = Blob(0, 4); });
+        Game.Until(() => blob.isKinematic);
+        float y = blob.position.y;
+        Host.Step(20);
+        Assert.True(blob.position.y > y);
+        Host.HoldTouch(Vector2.zero);
+        Game.Until(() => !blob.isKinematic);
+        Assert.Null(Game.Find("PrefabBubble(Clone)"));
+        Assert.NotNull(Game.Find("PrefabBubbleBurst(Clone)"));
+        Host.ReleaseTouch();
+        Game.Until(() => Game.Find("PrefabBubbleBurst(Clone)") == null);
+        Game.Until(() => Game.Find("PrefabBubble(Clone)") != null);
+    }
+
+    [Fact]
+    public void J16_bubble_lets_go_only_after_its_release_time_and_a_destroyer_pops_it()
+    {
+        Rigidbody heavy = null, light = null;
+        Host.Build(() =>
+        {
+            Bubble(typeof(BubbleHeavy), 0, 0, false);
+            heavy = Blob(0, 0);
+            Bubble(typeof(BubbleLight), 10, 0, false);
+            light = Blob(10, 0);
+            Zone("Spikes", 10, 3, null).tag = "Destroyer";
+        });
+        Host.HoldTouch(Vector2.zero);
+        Host.Step();
+        float caught = Time.time;
+        Game.Until(() => !light.isKinematic);
+        Assert.True(Time.time - caught < 1 && heavy.isKinematic);
+        Game.Until(() => !heavy.isKinematic);
+        Assert.InRange(Time.time - caught, 1.5f, 1.55f);
+        Assert.True(heavy.position.y < -1.4f);
+        Assert.Null(Game.Find("Bubble"));
+    }
+
+    [Fact]
+    public void J17_vanish_block_fades_out_while_touched_and_the_reverse_one_in()
+    {
+        GameObject a = null, b = null;
+        Host.Build(() => { a = Obj("A", 0, 0, null, typeof(BoxCollider), typeof(Vanish)); b = Obj("B", 10, 0, null, typeof(BoxCollider), typeof(Vanish)); b.GetComponent<Vanish>().visible_on_start = false; });
+        Host.Step(2);
+        Assert.Equal((1f, false, 0f, true), (Alpha(a), a.collider.isTrigger, Alpha(b), b.collider.isTrigger));
+        Host.HoldTouch(Vector2.zero);
+        Host.Step(10);
+        Assert.Equal((0f, true, 1f, false), (Alpha(a), a.collider.isTrigger, Alpha(b), b.collider.isTrigger));
+        Host.ReleaseTouch();
+        Host.Step(10);
+        Assert.Equal((1f, false, 0f, true), (Alpha(a), a.collider.isTrigger, Alpha(b), b.collider.isTrigger));
+    }
+
+    [Fact]
+    public void J17_vanish_block_does_not_come_back_while_the_blob_is_inside()
+    {
+        GameObject a = null, b = null;
+        Rigidbody ba = null, bb = null;
+        Host.Build(() =>
+        {
+            a = Obj("A", 0, 0, null, typeof(BoxCollider), typeof(Vanish));
+            b = Obj("B", 10, 0, null, typeof(BoxCollider), typeof(Vanish));
+            b.GetComponent<Vanish>().visible_on_start = false;
+            ba = Blob(0, 0);
+            bb = Blob(10, 0);
+        });
+        Host.HoldTouch(Vector2.zero);
+        Host.Step(10);
+        Assert.Equal((0f, true, 0f, true), (Alpha(a), a.collider.isTrigger, Alpha(b), b.collider.isTrigger));
+        Host.ReleaseTouch();
+        Host.Step(10);
+        Assert.Equal((0f, true), (Alpha(a), a.collider.isTrigger));
+        ba.position = bb.position = new Vector3(5, 0, 0);
+        Host.Step(10);
+        Assert.Equal((1f, false), (Alpha(a), a.collider.isTrigger));
+        Host.HoldTouch(Vector2.zero);
+        Host.Step(10);
+        Assert.Equal((1f, false), (Alpha(b), b.collider.isTrigger));
+    }
 }
