@@ -48,8 +48,6 @@ public class ForcesSceneryTests
         return prefab ? Host.Prefab(go) : go;
     }
 
-    static float Alpha(GameObject go) { return go.renderer.material.color.a; }
-
     [Fact]
     public void J15_magnet_pulls_wind_pushes_while_touched_throw_zone_gravity_switch_and_teleport()
     {
@@ -159,19 +157,29 @@ public class ForcesSceneryTests
         Assert.Null(Game.Find("Bubble"));
     }
 
+    // a vanish block and a reverse one (invisible on start)
+    static void Blocks(out GameObject a, out GameObject b)
+    {
+        a = Obj("A", 0, 0, null, typeof(BoxCollider), typeof(Vanish));
+        b = Obj("B", 10, 0, null, typeof(BoxCollider), typeof(Vanish));
+        b.GetComponent<Vanish>().visible_on_start = false;
+    }
+
+    static (float, bool) Seen(GameObject go) { return (go.renderer.material.color.a, go.collider.isTrigger); }
+
     [Fact]
     public void J17_vanish_block_fades_out_while_touched_and_the_reverse_one_in()
     {
         GameObject a = null, b = null;
-        Host.Build(() => { a = Obj("A", 0, 0, null, typeof(BoxCollider), typeof(Vanish)); b = Obj("B", 10, 0, null, typeof(BoxCollider), typeof(Vanish)); b.GetComponent<Vanish>().visible_on_start = false; });
+        Host.Build(() => Blocks(out a, out b));
         Host.Step(2);
-        Assert.Equal((1f, false, 0f, true), (Alpha(a), a.collider.isTrigger, Alpha(b), b.collider.isTrigger));
+        Assert.Equal(((1f, false), (0f, true)), (Seen(a), Seen(b)));
         Host.HoldTouch(Vector2.zero);
         Host.Step(10);
-        Assert.Equal((0f, true, 1f, false), (Alpha(a), a.collider.isTrigger, Alpha(b), b.collider.isTrigger));
+        Assert.Equal(((0f, true), (1f, false)), (Seen(a), Seen(b)));
         Host.ReleaseTouch();
         Host.Step(10);
-        Assert.Equal((1f, false, 0f, true), (Alpha(a), a.collider.isTrigger, Alpha(b), b.collider.isTrigger));
+        Assert.Equal(((1f, false), (0f, true)), (Seen(a), Seen(b)));
     }
 
     [Fact]
@@ -179,25 +187,91 @@ public class ForcesSceneryTests
     {
         GameObject a = null, b = null;
         Rigidbody ba = null, bb = null;
-        Host.Build(() =>
-        {
-            a = Obj("A", 0, 0, null, typeof(BoxCollider), typeof(Vanish));
-            b = Obj("B", 10, 0, null, typeof(BoxCollider), typeof(Vanish));
-            b.GetComponent<Vanish>().visible_on_start = false;
-            ba = Blob(0, 0);
-            bb = Blob(10, 0);
-        });
+        Host.Build(() => { Blocks(out a, out b); ba = Blob(0, 0); bb = Blob(10, 0); });
         Host.HoldTouch(Vector2.zero);
         Host.Step(10);
-        Assert.Equal((0f, true, 0f, true), (Alpha(a), a.collider.isTrigger, Alpha(b), b.collider.isTrigger));
+        Assert.Equal(((0f, true), (0f, true)), (Seen(a), Seen(b)));
         Host.ReleaseTouch();
         Host.Step(10);
-        Assert.Equal((0f, true), (Alpha(a), a.collider.isTrigger));
+        Assert.Equal((0f, true), Seen(a));
         ba.position = bb.position = new Vector3(5, 0, 0);
         Host.Step(10);
-        Assert.Equal((1f, false), (Alpha(a), a.collider.isTrigger));
+        Assert.Equal((1f, false), Seen(a));
         Host.HoldTouch(Vector2.zero);
         Host.Step(10);
-        Assert.Equal((1f, false), (Alpha(b), b.collider.isTrigger));
+        Assert.Equal((1f, false), Seen(b));
+    }
+
+    [Fact]
+    public void J18_scenery_scripts_move_turn_scale_animate_and_tint_their_objects()
+    {
+        // script[:name] and what it changes in 2 s: position, rotation, scale, texture, color, offset; x: removed itself
+        const string table = "Animationtest o|DeathBlobAnimation tx|FishAnimate pt|RopeAnimation t|SmokeAnimate t|SmokeAnimate:Smoke(Clone) tx|"
+            + "TeleportAnimate rt|WindAnimate t|Cloud_animation o|LavaAnimate o|CaveBgAnimate o|SnowAnimate o|BlobWobble s|BubbleWobble s|"
+            + "CaveRockAnimate s|ScaleAnimate s|touch_circle_animate s|Hoovering p|intro_monster r|OrbAnimate r|PlanetRotate r|vortex_fake rs|"
+            + "Vortex_rotate rsc|Vortex_rotate2 rc|TwinkleStar c|color_change c|color_pulsate c|ScaleTexture tc|BlobFake st|"
+            + "CloudFront pst|Asteroid prt|FallingStar p|HerringAnimate pt|flower_animate prst";
+        string[] keys = table.Split('|').Select(r => r.Split(' ')[0]).ToArray();
+        var objs = new List<GameObject>();
+        Host.Build(() =>
+        {
+            GameObject bait = new GameObject("Bait");
+            foreach (string[] k in keys.Select(k => k.Split(':')))
+                objs.Add(Obj(k.Last(), 0, 0, bait, typeof(Rigidbody), typeof(BlobScript).Assembly.GetType(k[0])));
+            objs.ForEach(go => go.rigidbody.isKinematic = true);
+            objs[keys.ToList().IndexOf("ScaleTexture")].GetComponent<ScaleTexture>().sphere_color = colors_usable.reddish;
+        });
+        Func<GameObject, object[]> snap = go => new object[] { go.transform.position, go.transform.rotation, go.transform.localScale,
+            go.renderer.material.mainTexture, go.renderer.material.color, go.renderer.material.mainTextureOffset };
+        var first = objs.Select(snap).ToList();
+        int[] changed = new int[objs.Count];
+        for (int f = 0; f < 100; f++)
+        {
+            Host.Step();
+            for (int i = 0; i < objs.Count; i++)
+                if (objs[i]) changed[i] |= snap(objs[i]).Select((v, k) => Equals(v, first[i][k]) ? 0 : 1 << k).Sum();
+        }
+        Assert.Equal(table, string.Join("|", keys.Select((k, i) => k + " " + string.Concat("prstco".Where((c, b) => (changed[i] >> b & 1) == 1)) + (objs[i] ? "" : "x"))));
+        Assert.StartsWith("red_tex", objs[keys.ToList().IndexOf("ScaleTexture")].renderer.material.mainTexture.name);
+    }
+
+    [Fact]
+    public void J18_emitters_spawn_objects_that_drift_and_remove_themselves_off_screen()
+    {
+        // emitter, its object, where, how far past its limit an object is (position, age)
+        var rows = new (Type e, Type d, float x, float y, Func<Vector3, float, float> past)[]
+        {
+            (typeof(CloudEmitter), typeof(CloudFront), -35, 0, (p, age) => -45 - p.x),
+            (typeof(AsteroidEmitter), typeof(Asteroid), 0, -30, (p, age) => -40 - p.y),
+            (typeof(FallingStarEmitter), typeof(FallingStar), 0, -30, (p, age) => -40 - p.y),
+            (typeof(flower_emitter), typeof(flower_animate), 0, -15, (p, age) => -22 - p.y),
+            (typeof(HerringEmitter), typeof(HerringAnimate), 0, 0, (p, age) => age - 24),
+        };
+        Host.Build(() =>
+        {
+            foreach (var r in rows)
+            {
+                GameObject d = Host.Prefab(Obj("Prefab", 0, 0, null, r.d));
+                d.tag = r.d.Name;
+                Obj("Emitter", r.x, r.y, d, r.e);
+            }
+        });
+        var born = new Dictionary<GameObject, float>(ReferenceEqualityComparer.Instance);
+        var last = new Dictionary<GameObject, float>(ReferenceEqualityComparer.Instance);
+        for (int f = 0; f < 1000; f++)
+        {
+            Host.Step();
+            foreach (var r in rows)
+                foreach (GameObject go in GameObject.FindGameObjectsWithTag(r.d.Name))
+                {
+                    if (!born.ContainsKey(go)) born[go] = Time.time;
+                    last[go] = r.past(go.transform.position, Time.time - born[go]);
+                }
+        }
+        foreach (var r in rows)
+        {
+            var seen = born.Keys.Where(go => go.tag == r.d.Name).ToList();
+            Assert.Equal((r.d.Name, true, true, true), (r.d.Name, seen.Count > 1, seen.Any(go => !go), seen.All(go => go ? last[go] < 0.1f : last[go] > -0.5f)));
+        }
     }
 }
