@@ -81,11 +81,13 @@ public static class Scenes
         return go;
     }
 
-    /// <summary>A level: the blob with its scripts above a fire, an orb and the star vortex; HUD, pause and skip menus.</summary>
+    /// <summary>A level: the blob with its scripts above a fire, an orb and the star vortex; HUD, pause and skip menus.
+    /// Upside down in level_mystery_12, whose gravity is inverted.</summary>
     static void Level()
     {
+        float up = Application.loadedLevelName == "level_mystery_12" ? -1 : 1;
         Camera();
-        GameObject blob = Make("Blob", "Collecter", new Vector3(0, 10, 0), typeof(Renderer), typeof(Rigidbody), typeof(SphereCollider));
+        GameObject blob = Make("Blob", "Collecter", new Vector3(0, 10 * up, 0), typeof(Renderer), typeof(Rigidbody), typeof(SphereCollider));
         BlobScript script = Add<BlobScript>(blob);
         script.skins = Textures("skin_a", "skin_b", "skin_c");
         script.faces = Textures("face_normal", "face_up", "face_down");
@@ -116,20 +118,20 @@ public static class Scenes
         split.deads_text = Prefab("PrefabDeadsText", null, typeof(Renderer), typeof(TextMesh));
         split.deads_text_pos = new Vector3(3, 0, -5);
 
-        Make("Skin", null, new Vector3(0, 10, -0.1f), typeof(Renderer)).transform.parent = blob.transform;
-        Make("Facee", null, new Vector3(0, 10, -0.2f), typeof(Renderer)).transform.parent = blob.transform;
+        Make("Skin", null, new Vector3(0, 10 * up, -0.1f), typeof(Renderer)).transform.parent = blob.transform;
+        Make("Facee", null, new Vector3(0, 10 * up, -0.2f), typeof(Renderer)).transform.parent = blob.transform;
         Make("Timer Text", null, new Vector3(10, 10, -1), typeof(Renderer), typeof(TextMesh), typeof(Timer));
         Make("Clock_icon", null, new Vector3(9, 10, -1), typeof(Renderer));
 
-        GameObject fire = Make("Fire", "Destroyer", new Vector3(0, 5, 0), typeof(Renderer), typeof(BoxCollider), typeof(FireChange));
+        GameObject fire = Make("Fire", "Destroyer", new Vector3(0, 5 * up, 0), typeof(Renderer), typeof(BoxCollider), typeof(FireChange));
         fire.collider.isTrigger = true;
         fire.GetComponent<FireChange>().always_on = false;
         GameObject orb = Make("Orb", "Orb", new Vector3(0, 0, 0), typeof(Renderer), typeof(SphereCollider), typeof(orb_logic));
         orb.collider.isTrigger = true;
-        GameObject star = Make("Star", "Star", new Vector3(0, -5, 0), typeof(Renderer), typeof(BoxCollider), typeof(Vortex_rotate));
+        GameObject star = Make("Star", "Star", new Vector3(0, -5 * up, 0), typeof(Renderer), typeof(BoxCollider), typeof(Vortex_rotate));
         star.collider.isTrigger = true;
         ((BoxCollider)star.collider).size = new Vector3(2, 2, 1);
-        GameObject bottom = Make("Destroyer_bottom", "Destroyer", new Vector3(0, -30, 0), typeof(BoxCollider));
+        GameObject bottom = Make("Destroyer_bottom", "Destroyer", new Vector3(0, -30 * up, 0), typeof(BoxCollider));
         bottom.collider.isTrigger = true;
         bottom.transform.localScale = new Vector3(100, 1, 10);
 

@@ -11,7 +11,6 @@ public class LevelDoneTests
     {
         BlobScript blob = Game.Level(level);
         Game.Find("Fire").active = false;
-        if (level == "level_mystery_12") Game.Find("Star").transform.position = new Vector3(0, 20, 0);
         Game.Begin();
         Game.Until(() => Game.Find("PrefabNextLevel(Clone)") != null);
         return blob;

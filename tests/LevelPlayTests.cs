@@ -87,10 +87,11 @@ public class LevelPlayTests
     [Fact]
     public void J3_inverted_gravity_level_restores_its_own_gravity()
     {
-        Game.Level("level_mystery_12");
+        BlobScript blob = Game.Level("level_mystery_12");
         Assert.Equal(9.81f, Physics.gravity.y);
         Game.Begin();
         Physics.gravity = -Physics.gravity;
+        blob.rigidbody.velocity = new Vector3(0, 15, 0);
         Game.Until(() => Host.Sounds.Contains("burning"));
         Assert.Equal(9.81f, Physics.gravity.y);
     }
