@@ -158,7 +158,7 @@ namespace UnityEngine
         protected void Box(Vector3 center, Vector3 size, out Vector3 min, out Vector3 max)
         {
             Vector3 c = transform.position + center;
-            Vector3 s = transform.lossyScaleOf() ;
+            Vector3 s = transform.lossyScale;
             Vector3 half = new Vector3(Math.Abs(s.x * size.x), Math.Abs(s.y * size.y), Math.Abs(s.z * size.z)) / 2;
             min = c - half; max = c + half;
         }
@@ -176,7 +176,7 @@ namespace UnityEngine
         public float radius = 0.5f;
         internal override void Bounds(out Vector3 min, out Vector3 max)
         {
-            Vector3 s = transform.lossyScaleOf();
+            Vector3 s = transform.lossyScale;
             float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
             Vector3 c = transform.position + center;
             min = c - new Vector3(r, r, r); max = c + new Vector3(r, r, r);
@@ -189,7 +189,7 @@ namespace UnityEngine
         internal override void Bounds(out Vector3 min, out Vector3 max)
         {
             if (sharedMesh == null || sharedMesh.vertexCount == 0) { base.Bounds(out min, out max); return; }
-            Vector3 s = transform.lossyScaleOf(), lo = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue), hi = -lo;
+            Vector3 s = transform.lossyScale, lo = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue), hi = -lo;
             foreach (Vector3 v in sharedMesh.vertices)
             {
                 Vector3 w = transform.position + transform.rotation * Vector3.Scale(s, v);
@@ -197,16 +197,6 @@ namespace UnityEngine
                 hi = new Vector3(Math.Max(hi.x, w.x), Math.Max(hi.y, w.y), Math.Max(hi.z, w.z));
             }
             min = lo; max = hi;
-        }
-    }
-
-    static class TransformScale
-    {
-        internal static Vector3 lossyScaleOf(this Transform t)
-        {
-            Vector3 s = t.localScale;
-            for (Transform p = t.parent; p != null; p = p.parent) s = Vector3.Scale(p.localScale, s);
-            return s;
         }
     }
 }

@@ -172,7 +172,7 @@ namespace UnityEngine
 
         internal Transform Root() { return parentTransform == null ? this : parentTransform.Root(); }
 
-        Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
+        internal Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
 
         public Transform parent
         {

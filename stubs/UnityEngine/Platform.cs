@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, Escape, Menu, Space, Return }
+    public enum KeyCode { None, Escape, Menu }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
     public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
