@@ -24,6 +24,7 @@ namespace UnityEngine
             pendingDestroy.Clear();
             pendingLoad = null;
             building = 0;
+            frameTime = 0.02f;
             overlaps.Clear();
         }
 

@@ -31,7 +31,6 @@ namespace UnityEngine
         {
             ResetStatics();
             Engine.Reset();
-            Engine.frameTime = 0.02f;
             Input.Reset();
             PlayerPrefs.values.Clear();
             Log.Clear(); Sounds.Clear(); Urls.Clear(); Draws.Clear();
