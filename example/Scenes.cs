@@ -155,6 +155,7 @@ public static class Scenes
         skip.mini_orb1_pos = new Vector3(-2, -2, -6);
         skip.mini_orb2_pos = new Vector3(8, 8, -6);
         skip.orb_price = Prefab("PrefabUnlockOrbPrice", "SkipMenu", typeof(Renderer), typeof(TextMesh), typeof(orb_price_change));
+        skip.orb_price.GetComponent<TextMesh>().text = "3";
         skip.orb_price_pos = new Vector3(-1, -2, -6);
         skip.orb_amount = Prefab("PrefabUnlockOrbAmount", "SkipMenu", typeof(Renderer), typeof(TextMesh));
         skip.orb_amount_pos = new Vector3(9, 8, -6);

@@ -6,15 +6,13 @@ using Xunit;
 // J11-J14: moving platforms, rotating blocks, shape and size, hazards.
 public class MechanicsTests
 {
-    static readonly Vector2 empty = new Vector2(900, 60);
-
     public MechanicsTests() { Game.Start(); }
 
     static T Add<T>(Vector3 at, params Type[] more) where T : Component
     {
         return (T)Scenes.Make(typeof(T).Name, null, at, more).AddComponent(typeof(T));
     }
-    static void Hold(float s) { Host.HoldTouch(empty); Host.StepSeconds(s); }
+    static void Hold(float s) { Host.HoldTouch(Game.Empty); Host.StepSeconds(s); }
     static void Release(float s) { Host.ReleaseTouch(); Host.StepSeconds(s); }
     static Vector3 At(Component c) { return c.transform.position; }
     static float Z(Component c) { return c.transform.eulerAngles.z; }
@@ -245,7 +243,7 @@ public class MechanicsTests
         Host.Step();
         Assert.Equal("Untagged", fire.tag);
         Assert.Equal(new Vector3(0, 4.1f, 0), At(fire));
-        Host.HoldTouch(empty);
+        Host.HoldTouch(Game.Empty);
         for (int i = 0; i < 30; i++)
         {
             Host.Step();
@@ -262,7 +260,7 @@ public class MechanicsTests
         Assert.Equal(new[] { "orb", "portal_touch" }, Host.Sounds);
         Release(0.1f);
         Host.Load("level_sky_01");
-        Host.Tap(empty);
+        Game.Begin();
         Host.StepSeconds(1);
         Assert.Contains("burning", Host.Sounds);
     }

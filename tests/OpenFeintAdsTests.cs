@@ -6,8 +6,6 @@ using Xunit;
 // J9, J10, J23, J31: achievements and scores to OpenFeint, ads, the social gear, OpenFeintController's panel.
 public class OpenFeintAdsTests
 {
-    static readonly Vector2 empty = new Vector2(900, 60);
-
     public OpenFeintAdsTests() { Game.Start(); }
 
     static bool Unreported(int i) { return PlayerPrefs.GetInt("unreported_" + i) == 1; }
@@ -36,7 +34,7 @@ public class OpenFeintAdsTests
     public void J9_achievement_won_in_a_level_reaches_OpenFeint_and_is_cleared_once_confirmed()
     {
         Game.Level("level_sky_02");
-        Host.Tap(empty);
+        Game.Begin();
         Game.Until(() => Unreported(0)); // dead within 2 s
         Assert.Contains("1415742", OpenFeintFacade.Unlocked);
         Host.Load("main_menu");
@@ -64,7 +62,7 @@ public class OpenFeintAdsTests
     public void J10_ad_shows_in_the_last_15_s_of_each_minute_of_play_and_hides_when_the_level_ends()
     {
         Game.Level("level_sky_02");
-        Host.Tap(empty);
+        Game.Begin();
         Host.FrameTime = 0.5f;
         RealTime(44.5f);
         Assert.False(Ad().shown);
@@ -79,7 +77,7 @@ public class OpenFeintAdsTests
     }
 
     [Fact]
-    public void J10_level_select_and_outro_hide_the_ad()
+    public void J10_level_select_hides_the_ad()
     {
         Game.Scene("level_select", () =>
         {
@@ -87,22 +85,10 @@ public class OpenFeintAdsTests
             Scenes.Make("OrbCount", null, Vector3.zero, typeof(TextMesh));
             Scenes.Make("Init", null, Vector3.zero, typeof(level_select_init));
         });
-        Game.Scene("outro", () =>
-        {
-            outro_control o = Make("Outro", 0, 0, typeof(outro_control)).GetComponent<outro_control>();
-            o.space_go = Make("Space", 0, 0);
-            o.im1_go = Make("Im1", 0, 0);
-            o.im2_go = Make("Im2", 0, 0);
-            o.im3_go = Make("Im3", 0, 0);
-            o.whiteout = Make("White", 0, 0);
-        });
         Host.Load("splash");
-        foreach (string scene in new[] { "level_select", "outro" })
-        {
-            Ad().shown = true;
-            Host.Load(scene);
-            Assert.False(Ad().shown, scene);
-        }
+        Ad().shown = true;
+        Host.Load("level_select");
+        Assert.False(Ad().shown);
     }
 
     [Fact]

@@ -77,6 +77,7 @@ public class PauseTests
         Assert.True(Shown("PrefabUnlockLevelText(Clone)") && Shown("PrefabUnlockButton(Clone)") && Shown("PrefabUnlockOrbPrice(Clone)"));
         Assert.False(Shown("PrefabUnlockNoOrbs(Clone)") || Shown("PrefabUnlockAlready(Clone)") || Shown("PauseResume"));
         Assert.Equal("5", Game.Text("PrefabUnlockOrbAmount(Clone)"));
+        Assert.Equal("3", Game.Text("PrefabUnlockOrbPrice(Clone)"));
         Game.Tap(Game.Find("PrefabUnlockButton(Clone)"));
         Host.Step();
         Assert.Equal("level_sky_05", Application.loadedLevelName);
