@@ -29,7 +29,7 @@ namespace UnityEngine
     {
         public bool enabled = true, castShadows = true;
         Material mat;
-        public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
+        public Material material { get { return mat ?? (mat = new Material()); } }
         internal override Component CloneFor(GameObject go)
         {
             Renderer r = (Renderer)base.CloneFor(go);
@@ -54,7 +54,6 @@ namespace UnityEngine
         public Mesh mesh
         {
             get { if (!instanced && sharedMesh != null) { sharedMesh = sharedMesh.Copy(); instanced = true; } return sharedMesh; }
-            set { sharedMesh = value; instanced = true; }
         }
     }
 
@@ -81,15 +80,9 @@ namespace UnityEngine
         {
             get
             {
-                Camera first = null;
                 foreach (GameObject go in Engine.SceneObjects())
-                {
-                    Camera c = go.camera;
-                    if (c == null) continue;
-                    if (go.tag == "MainCamera") return c;
-                    if (first == null) first = c;
-                }
-                return first;
+                    if (go.tag == "MainCamera" && go.camera != null) return go.camera;
+                return null;
             }
         }
 
@@ -98,7 +91,7 @@ namespace UnityEngine
         {
             float h = orthographicSize, w = h * aspect;
             Vector3 p = transform.position;
-            return new Ray(new Vector3(p.x + (position.x / Screen.width * 2 - 1) * w, p.y + (position.y / Screen.height * 2 - 1) * h, p.z), Vector3.forward);
+            return new Ray(new Vector3(p.x + (position.x / Screen.width * 2 - 1) * w, p.y + (position.y / Screen.height * 2 - 1) * h, p.z));
         }
 
         internal Vector2 WorldToScreen(Vector3 world)
@@ -109,29 +102,16 @@ namespace UnityEngine
         }
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
         public bool isKinematic, useGravity = true;
-        public float mass = 1, drag;
 
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+        public Quaternion rotation { get { return transform.rotation; } internal set { transform.rotation = value; } }
 
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            if (isKinematic) return;
-            switch (mode)
-            {
-                case ForceMode.Force: velocity = velocity + force * (Engine.StepTime() / mass); break;
-                case ForceMode.Acceleration: velocity = velocity + force * Engine.StepTime(); break;
-                case ForceMode.Impulse: velocity = velocity + force / mass; break;
-                default: velocity = velocity + force; break;
-            }
-        }
+        // a force on a body of unit mass over this physics step
+        public void AddForce(Vector3 force) { if (!isKinematic) velocity = velocity + force * Engine.StepTime(); }
 
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
         {
@@ -148,16 +128,16 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        public bool enabled = true, isTrigger;
-        public Rigidbody attachedRigidbody
+        public bool isTrigger;
+        internal Rigidbody attachedRigidbody
         {
             get { for (Transform t = transform; t != null; t = t.parent) { Rigidbody r = t.gameObject.rigidbody; if (r != null) return r; } return null; }
         }
         // axis-aligned bounds in world space: min and max corners
-        internal virtual void Bounds(out Vector3 min, out Vector3 max) { Box(Vector3.zero, Vector3.one, out min, out max); }
-        protected void Box(Vector3 center, Vector3 size, out Vector3 min, out Vector3 max)
+        internal virtual void Bounds(out Vector3 min, out Vector3 max) { Box(Vector3.one, out min, out max); }
+        internal void Box(Vector3 size, out Vector3 min, out Vector3 max)
         {
-            Vector3 c = transform.position + center;
+            Vector3 c = transform.position;
             Vector3 s = transform.lossyScale;
             Vector3 half = new Vector3(Math.Abs(s.x * size.x), Math.Abs(s.y * size.y), Math.Abs(s.z * size.z)) / 2;
             min = c - half; max = c + half;
@@ -166,19 +146,18 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center, size = Vector3.one;
-        internal override void Bounds(out Vector3 min, out Vector3 max) { Box(center, size, out min, out max); }
+        public Vector3 size = Vector3.one;
+        internal override void Bounds(out Vector3 min, out Vector3 max) { Box(size, out min, out max); }
     }
 
     public class SphereCollider : Collider
     {
-        public Vector3 center;
         public float radius = 0.5f;
         internal override void Bounds(out Vector3 min, out Vector3 max)
         {
             Vector3 s = transform.lossyScale;
             float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
-            Vector3 c = transform.position + center;
+            Vector3 c = transform.position;
             min = c - new Vector3(r, r, r); max = c + new Vector3(r, r, r);
         }
     }

@@ -63,11 +63,6 @@ namespace UnityEngine
         {
             MethodInfo m = Method(b.GetType(), name, args.Length);
             if (m == null) return false;
-            if (args.Length == 1 && args[0] != null)
-            {
-                Type p = m.GetParameters()[0].ParameterType;
-                if (!p.IsInstanceOfType(args[0]) && args[0] is IConvertible) args = new[] { Convert.ChangeType(args[0], p) };
-            }
             try { m.Invoke(b, args); }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             return true;
@@ -208,7 +203,7 @@ namespace UnityEngine
 
         internal static List<Collider> Colliders()
         {
-            return SceneObjects().SelectMany(go => go.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed).ToList();
+            return SceneObjects().SelectMany(go => go.components.OfType<Collider>()).Where(c => !c.destroyed).ToList();
         }
 
         internal static bool Overlap(Collider a, Collider b)
@@ -226,7 +221,6 @@ namespace UnityEngine
             {
                 if (r.isKinematic) continue;
                 if (r.useGravity) r.velocity = r.velocity + Physics.gravity * dt;
-                if (r.drag > 0) r.velocity = r.velocity * Math.Max(0, 1 - r.drag * dt);
                 r.position = r.position + r.velocity * dt;
                 if (r.angularVelocity.sqrMagnitude > 0) r.rotation = Quaternion.Euler(r.angularVelocity * (Mathf.Rad2Deg * dt)) * r.rotation;
             }

@@ -14,7 +14,6 @@ namespace UnityEngine
         {
             public string kind, content;
             public Rect rect;
-            public override string ToString() { return kind + " " + content + " " + rect; }
         }
 
         public static string[] Scenes = new string[0];
@@ -65,7 +64,7 @@ namespace UnityEngine
         }
 
         /// <summary>Real seconds that one frame lasts.</summary>
-        public static float FrameTime { get { return Engine.frameTime; } set { Engine.frameTime = value; } }
+        public static float FrameTime { set { Engine.frameTime = value; } }
 
         public static void Step(int frames = 1) { for (int i = 0; i < frames; i++) Engine.Frame(); }
         public static void StepSeconds(float realSeconds) { Step((int)Math.Ceiling(realSeconds / Engine.frameTime - 1e-4)); }
@@ -105,7 +104,6 @@ namespace UnityEngine
             Screen.width = width; Screen.height = height;
             Screen.currentResolution = new Resolution { width = width, height = height };
         }
-        public static void SetResolution(int width, int height) { Screen.currentResolution = new Resolution { width = width, height = height }; }
         public static void SetDeviceOrientation(DeviceOrientation o) { Input.deviceOrientation = o; }
         public static void SetPlatform(RuntimePlatform p) { Application.platform = p; }
     }

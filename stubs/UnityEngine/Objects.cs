@@ -20,19 +20,12 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object o) { return o is Object && this == (Object)o; }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             GameObject clone = Engine.Clone(source, position, rotation);
             return original is GameObject ? (Object)clone : clone.GetComponent(original.GetType());
-        }
-
-        public static Object Instantiate(Object original)
-        {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
-            return Instantiate(original, source.transform.position, source.transform.rotation);
         }
 
         public static void Destroy(Object obj) { if (obj) Engine.pendingDestroy.Add(obj); }
@@ -50,7 +43,6 @@ namespace UnityEngine
         internal bool activeSelf = true, keep, prefab;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -58,10 +50,10 @@ namespace UnityEngine
             Engine.Attach(this, new Transform());
         }
 
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-        public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        public bool active { set { SetActive(value); } }
+        internal bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
-        public void SetActive(bool value)
+        internal void SetActive(bool value)
         {
             activeSelf = value;
             if (value) Engine.AwakeTree(this);
@@ -128,8 +120,6 @@ namespace UnityEngine
         public GUIText guiText { get { return owner.guiText; } }
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
-        public void SendMessage(string methodName) { owner.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
         internal virtual Component CloneFor(GameObject go) { Component c = (Component)MemberwiseClone(); c.owner = go; return c; }
     }
 
@@ -150,14 +140,11 @@ namespace UnityEngine
             c.enabled = enabled;
             for (Type t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(NonSerializedAttribute), false))
+                    if (f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute), false))
                         f.SetValue(c, f.GetValue(this));
             return c;
         }
     }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ExecuteInEditMode : Attribute { }
@@ -202,7 +189,7 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
-            set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
+            internal set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }

@@ -8,13 +8,13 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, Escape, Menu }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
-    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android }
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum KeyCode { Escape, Menu }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
+    public enum DeviceOrientation { Unknown, Portrait, LandscapeLeft, LandscapeRight }
+    public enum ScreenOrientation { Unknown, LandscapeLeft, LandscapeRight }
+    public enum RuntimePlatform { OSXEditor, WindowsEditor, Android }
+    public enum ScaleMode { StretchToFill }
+    public enum TextAnchor { LowerRight }
 
     public static class Time
     {
@@ -26,7 +26,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position, deltaPosition;
         public TouchPhase phase;
     }
@@ -146,7 +145,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Host.Log.Add(message == null ? "Null" : message.ToString()); }
-        public static void LogError(object message) { Host.Log.Add("Error: " + message); }
+        internal static void LogError(object message) { Host.Log.Add("Error: " + message); }
     }
 
     public class AudioSource : Behaviour
@@ -191,7 +190,7 @@ namespace UnityEngine
                 c.Bounds(out min, out max);
                 if (ray.origin.x < min.x || ray.origin.x > max.x || ray.origin.y < min.y || ray.origin.y > max.y || max.z < ray.origin.z) continue;
                 float d = Math.Max(0, min.z - ray.origin.z);
-                if (d < best) { best = d; hitInfo = new RaycastHit { collider = c, distance = d, point = new Vector3(ray.origin.x, ray.origin.y, ray.origin.z + d) }; }
+                if (d < best) { best = d; hitInfo = new RaycastHit { collider = c }; }
             }
             return hitInfo.collider != null;
         }
