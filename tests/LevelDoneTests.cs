@@ -44,6 +44,9 @@ public class LevelDoneTests
         Assert.Equal(5, BestScore());
         Assert.True(Game.Reached(3) && Game.Reached(5));
         Assert.False(Game.Reached(6));
+        Host.PressKey(KeyCode.Menu);
+        Host.Step(2);
+        Assert.Null(Game.Find("PauseResume"));
     }
 
     [Fact]

@@ -222,8 +222,8 @@ public class BlobScript: MonoBehaviour  {
 				Time.timeScale = game_speed;
 			}
 			return;}
-		if (Input.GetKeyDown(KeyCode.Menu)
-		    || Input.GetKeyDown(KeyCode.Escape) && !level_solved && menp!=null && !menp.enabled && !isIntro) {
+		if ((Input.GetKeyDown(KeyCode.Menu)
+		    || Input.GetKeyDown(KeyCode.Escape)) && !level_solved && menp!=null && !menp.enabled && !isIntro) {
 			StartPause();
 		}
 		//AD
