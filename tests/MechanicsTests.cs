@@ -144,12 +144,12 @@ public class MechanicsTests
     [Fact]
     public void J13_shapes_morph_while_touched_and_the_shrinker_regrows_pushing_the_blob()
     {
-        FreeShape shape = null; FreeShape_v2 shape2 = null; ScaleChange scale = null; ShrinkerAnimation blink = null; Rigidbody blob = null;
+        FreeShape shape = null; FreeShape_v2 shape2 = null; Mesh asset = null; ScaleChange scale = null; ShrinkerAnimation blink = null; Rigidbody blob = null;
         Host.Build(() =>
         {
             Scenes.Make("test_02", null, Vector3.zero, typeof(MeshFilter)).GetComponent<MeshFilter>().sharedMesh = Tri(2, 3);
             shape = Add<FreeShape>(Vector3.zero, typeof(MeshFilter), typeof(MeshCollider));
-            shape.GetComponent<MeshFilter>().sharedMesh = Tri(1, 1);
+            shape.GetComponent<MeshFilter>().sharedMesh = asset = Tri(1, 1);
             shape2 = Add<FreeShape_v2>(Vector3.zero, typeof(MeshFilter), typeof(MeshCollider));
             shape2.GetComponent<MeshFilter>().sharedMesh = Tri(1, 1);
             shape2.target_shape = Tri(2, 3);
@@ -162,6 +162,7 @@ public class MechanicsTests
         Hold(0.5f);
         Assert.Equal(new Vector3(0, 2, 0), Vertex(shape, 2));
         Assert.Equal(new Vector3(0, 2, 0), Vertex(shape2, 2));
+        Assert.Equal(new Vector3(0, 1, 0), asset.vertices[2]);
         Assert.Same(shape2.GetComponent<MeshFilter>().sharedMesh, shape2.GetComponent<MeshCollider>().sharedMesh);
         Game.Until(() => blink.renderer.enabled, 100);
         Hold(0.5f);

@@ -144,6 +144,12 @@ public class MenuTests
         Assert.Equal("level_select", Scene);
         Assert.Equal(0, PlayerPrefs.GetInt("returned_from_game"));
         Assert.Contains("menu_click", Host.Sounds);
+        MainMenu gui = Make("MainMenuGui", 0, 0, 0, typeof(MainMenu)).GetComponent<MainMenu>();
+        Host.Click(new Vector2(135, 435));
+        gui.mainSelect();
+        Host.Click(new Vector2(135, 335));
+        gui.mainSelect();
+        Assert.True(AudioListener.pause);
     }
 
     [Fact]

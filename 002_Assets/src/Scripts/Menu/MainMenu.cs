@@ -98,6 +98,8 @@ public class MainMenu : MonoBehaviour
     public void mainSelect()
     {
 
+        if (GUI.Button(new Rect(100, 400, 70, 70), options_gear_i))
+            options_open = !options_open;
 
         if (options_open)
         {

@@ -23,7 +23,7 @@ public class FreeShape : MonoBehaviour {
 		mf = (MeshFilter)objWithMesh.GetComponent(typeof(MeshFilter));
 		second_mesh = mf.mesh;
 		
-		Mesh test_mesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).sharedMesh;
+		Mesh test_mesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).mesh;
 		start_vertices = test_mesh.vertices;
 		start_normals = test_mesh.normals;
 		
