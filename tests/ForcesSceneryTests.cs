@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J15-J18: forces, bubbles, vanish blocks, scenery. Levels run at game speed 1.5, as BlobScript sets it.
+// Forces, bubbles, vanish blocks, scenery. Levels run at game speed 1.5, as BlobScript sets it.
 public class ForcesSceneryTests
 {
     public ForcesSceneryTests() { Game.Start(); Time.timeScale = 1.5f; }
@@ -49,7 +49,7 @@ public class ForcesSceneryTests
     }
 
     [Fact]
-    public void J15_magnet_pulls_wind_pushes_while_touched_throw_zone_gravity_switch_and_teleport()
+    public void magnet_pulls_wind_pushes_while_touched_throw_zone_gravity_switch_and_teleport()
     {
         Rigidbody mb = null, wb = null, tb = null, pb = null;
         GameObject magnet = null, sw = null, exit = null;
@@ -91,7 +91,7 @@ public class ForcesSceneryTests
     }
 
     [Fact]
-    public void J15_gravity_swap_flips_once_and_back_after_its_time_limit()
+    public void gravity_swap_flips_once_and_back_after_its_time_limit()
     {
         GameObject sw = null;
         Rigidbody blob = null;
@@ -117,7 +117,7 @@ public class ForcesSceneryTests
     }
 
     [Fact]
-    public void J16_emitted_bubble_carries_the_blob_up_and_bursts_on_a_touch()
+    public void emitted_bubble_carries_the_blob_up_and_bursts_on_a_touch()
     {
         Rigidbody blob = null;
         Host.Build(() => { Obj("Emitter", 0, 0, Bubble(typeof(BubbleLight), 0, 0, true), typeof(BubbleEmitter)); blob = Blob(0, 4); });
@@ -135,7 +135,7 @@ public class ForcesSceneryTests
     }
 
     [Fact]
-    public void J16_bubble_lets_go_only_after_its_release_time_and_a_destroyer_pops_it()
+    public void bubble_lets_go_only_after_its_release_time_and_a_destroyer_pops_it()
     {
         Rigidbody heavy = null, light = null;
         Host.Build(() =>
@@ -168,7 +168,7 @@ public class ForcesSceneryTests
     static (float, bool) Seen(GameObject go) { return (go.renderer.material.color.a, go.collider.isTrigger); }
 
     [Fact]
-    public void J17_vanish_block_fades_out_while_touched_and_the_reverse_one_in()
+    public void vanish_block_fades_out_while_touched_and_the_reverse_one_in()
     {
         GameObject a = null, b = null;
         Host.Build(() => Blocks(out a, out b));
@@ -183,7 +183,7 @@ public class ForcesSceneryTests
     }
 
     [Fact]
-    public void J17_vanish_block_does_not_come_back_while_the_blob_is_inside()
+    public void vanish_block_does_not_come_back_while_the_blob_is_inside()
     {
         GameObject a = null, b = null;
         Rigidbody ba = null, bb = null;
@@ -203,7 +203,7 @@ public class ForcesSceneryTests
     }
 
     [Fact]
-    public void J18_scenery_scripts_move_turn_scale_animate_and_tint_their_objects()
+    public void scenery_scripts_move_turn_scale_animate_and_tint_their_objects()
     {
         // script[:name] and what it changes in 2 s: position, rotation, scale, texture, color, offset; x: removed itself
         const string table = "Animationtest o|DeathBlobAnimation tx|FishAnimate pt|RopeAnimation t|SmokeAnimate t|SmokeAnimate:Smoke(Clone) tx|"
@@ -236,7 +236,7 @@ public class ForcesSceneryTests
     }
 
     [Fact]
-    public void J18_emitters_spawn_objects_that_drift_and_remove_themselves_off_screen()
+    public void emitters_spawn_objects_that_drift_and_remove_themselves_off_screen()
     {
         // emitter, its object, where, how far past its limit an object is (position, age)
         var rows = new (Type e, Type d, float x, float y, Func<Vector3, float, float> past)[]

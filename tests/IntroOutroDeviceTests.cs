@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J28-J30, J32: intro, outro, credits, device.
+// Intro, outro, credits, device.
 public class IntroOutroDeviceTests
 {
     static readonly Vector2 empty = new Vector2(300, 60);
@@ -53,7 +53,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J28_intro_steps_through_fade_scroll_and_fake_blobs_then_opens_level_sky_01_and_moves_the_carousel()
+    public void intro_steps_through_fade_scroll_and_fake_blobs_then_opens_level_sky_01_and_moves_the_carousel()
     {
         PlayerPrefs.SetInt("blueprint_gas", 1);
         intro_mover m = Intro();
@@ -79,7 +79,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J28_intro_does_not_move_on_before_a_steps_earliest_end()
+    public void intro_does_not_move_on_before_a_steps_earliest_end()
     {
         intro_mover m = Intro();
         Host.Tap(empty);
@@ -97,7 +97,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J28_a_replayed_intro_keeps_progress_and_its_back_button_leads_to_level_select()
+    public void a_replayed_intro_keeps_progress_and_its_back_button_leads_to_level_select()
     {
         PlayerPrefs.SetInt("intro_compeleted", 1);
         PlayerPrefs.SetInt("level_sky_01_score", 3);
@@ -114,7 +114,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J28_fake_blobs_grow_in_place_or_fall_to_the_middle_and_hide_below_their_end()
+    public void fake_blobs_grow_in_place_or_fall_to_the_middle_and_hide_below_their_end()
     {
         Host.Build(() => { Fake("Grow", true); Fake("Fall", false).transform.position = new Vector3(-3, 0, 0); });
         Host.StepSeconds(6);
@@ -127,7 +127,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J29_outro_hides_the_ad_zooms_through_its_images_and_loads_credits()
+    public void outro_hides_the_ad_zooms_through_its_images_and_loads_credits()
     {
         Host.Load("splash");
         Game.Find("Audio_init").SendMessage("ShowAds");
@@ -176,7 +176,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J30_credits_roll_follow_a_swipe_and_back_leads_to_main_menu()
+    public void credits_roll_follow_a_swipe_and_back_leads_to_main_menu()
     {
         GameObject text = Credits();
         float y = text.transform.position.y;
@@ -191,7 +191,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J30_credits_swipe_twice_as_fast_on_small_screens_stop_at_their_limit_and_escape_leaves()
+    public void credits_swipe_twice_as_fast_on_small_screens_stop_at_their_limit_and_escape_leaves()
     {
         Host.SetScreen(320, 480);
         GameObject text = Credits();
@@ -207,7 +207,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J32_orientation_and_the_blob_follow_the_devices_landscape_side()
+    public void orientation_and_the_blob_follow_the_devices_landscape_side()
     {
         Load("main_menu", typeof(orientation));
         Host.SetDeviceOrientation(DeviceOrientation.LandscapeRight); Host.Step();
@@ -221,7 +221,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J32_android_camera_keeps_a_3_to_2_view_centred_on_tall_screens_only()
+    public void android_camera_keeps_a_3_to_2_view_centred_on_tall_screens_only()
     {
         Host.SetScreen(480, 854);
         Assert.Equal(new Rect(0, 67, 480, 720), Load("main_menu", typeof(Camera), typeof(AndroidCameraChange)).camera.pixelRect);
@@ -230,7 +230,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J32_border_remover_goes_on_3_to_2_screens_and_widens_the_view_on_narrow_ones()
+    public void border_remover_goes_on_3_to_2_screens_and_widens_the_view_on_narrow_ones()
     {
         Assert.Null(Load("main_menu", typeof(border_remover)));
         Host.SetScreen(1024, 768);
@@ -242,7 +242,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J32_timer_and_touch_icon_move_in_on_narrow_screens_only()
+    public void timer_and_touch_icon_move_in_on_narrow_screens_only()
     {
         Assert.Equal(10, Load("main_menu", typeof(touch_icon_ar_mover)).transform.position.x);
         Host.SetScreen(1024, 768);
@@ -252,7 +252,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J32_fps_script_shows_real_frames_per_second_and_needs_a_gui_text()
+    public void fps_script_shows_real_frames_per_second_and_needs_a_gui_text()
     {
         Host.FrameTime = 0.04f;
         Time.timeScale = 1.5f;
@@ -264,7 +264,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J32_stay_alive_keeps_one_audio_init_across_scenes()
+    public void stay_alive_keeps_one_audio_init_across_scenes()
     {
         Game.Scene("splash", () => Scenes.Make("Audio_init", null, Vector3.zero, typeof(StayAlive)));
         Host.Load("splash");
@@ -275,7 +275,7 @@ public class IntroOutroDeviceTests
     }
 
     [Fact]
-    public void J32_playback_window_sizer_draws_resolution_marks_in_the_editor_only()
+    public void playback_window_sizer_draws_resolution_marks_in_the_editor_only()
     {
         Load("main_menu", typeof(PlaybackWindowSizer));
         Assert.Empty(Host.Draws);

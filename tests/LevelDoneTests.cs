@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J5-J6: the level-done screen, what it stores, and its buttons.
+// The level-done screen, what it stores, and its buttons.
 public class LevelDoneTests
 {
     public LevelDoneTests() { Game.Start(); }
@@ -25,7 +25,7 @@ public class LevelDoneTests
     }
 
     [Fact]
-    public void J5_star_ends_the_level_stores_the_result_and_shows_it()
+    public void star_ends_the_level_stores_the_result_and_shows_it()
     {
         PlayerPrefs.SetInt("level_green_03_score", 2);
         Finish("level_sky_01");
@@ -50,7 +50,7 @@ public class LevelDoneTests
     }
 
     [Fact]
-    public void J5_slow_level_gets_one_star_and_its_achievement()
+    public void slow_level_gets_one_star_and_its_achievement()
     {
         BlobScript blob = Game.Level("level_sky_03");
         Game.Find("Fire").active = false;
@@ -66,7 +66,7 @@ public class LevelDoneTests
     }
 
     [Fact]
-    public void J5_star_limits_keep_the_best_score_and_time()
+    public void star_limits_keep_the_best_score_and_time()
     {
         split_menu split = Game.Level("level_sky_05").GetComponent<split_menu>();
         PlayerPrefs.SetInt("level_sky_06_score", 2);
@@ -91,7 +91,7 @@ public class LevelDoneTests
     }
 
     [Fact]
-    public void J5_twelfth_level_opens_the_next_world_to_buy_and_mystery_opens_nothing()
+    public void twelfth_level_opens_the_next_world_to_buy_and_mystery_opens_nothing()
     {
         PlayerPrefs.SetInt("level_snow_01_score", -1);
         Game.Level("level_dusk_12").GetComponent<split_menu>().levelDone();
@@ -106,7 +106,7 @@ public class LevelDoneTests
     }
 
     [Fact]
-    public void J6_next_replay_and_main_menu_buttons()
+    public void next_replay_and_main_menu_buttons()
     {
         Finish("level_sky_01");
         Game.Tap(Game.Find("PrefabNextLevel(Clone)"));
@@ -126,7 +126,7 @@ public class LevelDoneTests
     }
 
     [Fact]
-    public void J6_escape_goes_to_the_world_and_twelfth_level_moves_the_carousel()
+    public void escape_goes_to_the_world_and_twelfth_level_moves_the_carousel()
     {
         Finish("level_green_05");
         Host.PressKey(KeyCode.Escape);

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J1-J4: blueprint, start and HUD, death and respawn, orbs.
+// Blueprint, start and HUD, death and respawn, orbs.
 public class LevelPlayTests
 {
     public LevelPlayTests() { Game.Start(); }
@@ -10,7 +10,7 @@ public class LevelPlayTests
     static bool Drawn(string texture) { return Host.Draws.Any(d => d.content == texture); }
 
     [Fact]
-    public void J1_first_level_of_a_mechanic_shows_its_blueprint_once()
+    public void first_level_of_a_mechanic_shows_its_blueprint_once()
     {
         Host.Load("splash");
         Host.Load("level_sky_01");
@@ -30,7 +30,7 @@ public class LevelPlayTests
     }
 
     [Fact]
-    public void J2_level_waits_for_a_touch_then_plays_with_timer_and_pause_icon()
+    public void level_waits_for_a_touch_then_plays_with_timer_and_pause_icon()
     {
         BlobScript blob = Game.Level("level_sky_01");
         Host.Step(10);
@@ -49,7 +49,7 @@ public class LevelPlayTests
     }
 
     [Fact]
-    public void J3_fire_kills_with_a_puff_and_the_blob_respawns()
+    public void fire_kills_with_a_puff_and_the_blob_respawns()
     {
         BlobScript blob = Game.Level("level_sky_01");
         Game.Begin();
@@ -67,7 +67,7 @@ public class LevelPlayTests
     }
 
     [Fact]
-    public void J3_other_deaths_splat_and_rare_ones_give_achievements()
+    public void other_deaths_splat_and_rare_ones_give_achievements()
     {
         PlayerPrefs.SetInt("a_totaldeadcomrades", 1000);
         PlayerPrefs.SetInt("a_killedin2seconds", 1);
@@ -85,7 +85,7 @@ public class LevelPlayTests
     }
 
     [Fact]
-    public void J3_inverted_gravity_level_restores_its_own_gravity()
+    public void inverted_gravity_level_restores_its_own_gravity()
     {
         BlobScript blob = Game.Level("level_mystery_12");
         Assert.Equal(9.81f, Physics.gravity.y);
@@ -97,7 +97,7 @@ public class LevelPlayTests
     }
 
     [Fact]
-    public void J4_orb_is_collected_counted_shown_and_gone_next_visit()
+    public void orb_is_collected_counted_shown_and_gone_next_visit()
     {
         BlobScript blob = Game.Level("level_sky_01");
         Game.Find("Fire").active = false;
@@ -118,7 +118,7 @@ public class LevelPlayTests
     }
 
     [Fact]
-    public void J4_fiftieth_orb_gives_its_achievement()
+    public void fiftieth_orb_gives_its_achievement()
     {
         PlayerPrefs.SetInt("a_collected50orbs", 49);
         Game.Level("level_sky_02");

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J11-J14: moving platforms, rotating blocks, shape and size, hazards.
+// Moving platforms, rotating blocks, shape and size, hazards.
 public class MechanicsTests
 {
     public MechanicsTests() { Game.Start(); }
@@ -34,7 +34,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J11_platforms_move_while_touched_and_by_themselves()
+    public void platforms_move_while_touched_and_by_themselves()
     {
         ElevatorBlock lift = null; ElevatorBlockAuto auto = null; ElevatorBlockForce force = null; HeavyObjectMove heavy = null; gears gear = null;
         Host.Build(() =>
@@ -64,7 +64,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J11_heavy_object_by_itself_is_deadly_one_way_only()
+    public void heavy_object_by_itself_is_deadly_one_way_only()
     {
         HeavyObjectMove down = null, side = null;
         Host.Build(() =>
@@ -85,7 +85,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J11_gear_turns_by_itself_and_travels_between_its_limits_unless_standing_still()
+    public void gear_turns_by_itself_and_travels_between_its_limits_unless_standing_still()
     {
         gears a = null, b = null;
         Host.Build(() =>
@@ -105,7 +105,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J12_blocks_turn_to_target_while_touched_and_back_when_released()
+    public void blocks_turn_to_target_while_touched_and_back_when_released()
     {
         RotateBlock block = null; RotateBlockForce force = null; RotateBlockAuto auto = null;
         Host.Build(() =>
@@ -124,7 +124,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J12_blocks_turning_down_and_on_by_default_go_to_target_when_released()
+    public void blocks_turning_down_and_on_by_default_go_to_target_when_released()
     {
         RotateBlock block = null; RotateBlockForce force = null;
         Host.Build(() =>
@@ -142,7 +142,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J13_shapes_morph_while_touched_and_the_shrinker_regrows_pushing_the_blob()
+    public void shapes_morph_while_touched_and_the_shrinker_regrows_pushing_the_blob()
     {
         FreeShape shape = null; FreeShape_v2 shape2 = null; Mesh asset = null; ScaleChange scale = null; ShrinkerAnimation blink = null; Rigidbody blob = null;
         Host.Build(() =>
@@ -179,7 +179,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J13_shrinker_small_unless_touched_bounces_a_body_falling_under_it()
+    public void shrinker_small_unless_touched_bounces_a_body_falling_under_it()
     {
         ScaleChange scale = null; Rigidbody body = null;
         Host.Build(() =>
@@ -198,7 +198,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J14_fire_shrinks_while_touched_emitted_fires_go_and_spike_and_blade_meet_the_blob()
+    public void fire_shrinks_while_touched_emitted_fires_go_and_spike_and_blade_meet_the_blob()
     {
         FireChange fire = null; FireEmitter emitter = null; RollingBlade blade = null;
         Host.Build(() =>
@@ -233,7 +233,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J14_fire_off_by_default_is_deadly_only_from_its_deadly_size_up()
+    public void fire_off_by_default_is_deadly_only_from_its_deadly_size_up()
     {
         FireChange fire = null;
         Host.Build(() =>
@@ -254,7 +254,7 @@ public class MechanicsTests
     }
 
     [Fact]
-    public void J14_blob_falls_through_the_fire_while_touched_and_burns_in_it_after_a_tap()
+    public void blob_falls_through_the_fire_while_touched_and_burns_in_it_after_a_tap()
     {
         Game.Level("level_sky_01");
         Hold(1.5f);

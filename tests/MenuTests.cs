@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J19-J22, J24-J27: splash, touch routing, main menu, options gear, level select, world unlock, GUI level select.
+// Splash, touch routing, main menu, options gear, level select, world unlock, GUI level select.
 public class MenuTests
 {
     static readonly string[] worlds = { "Sky", "Green", "Dusk", "Snow", "Mystery" };
@@ -96,7 +96,7 @@ public class MenuTests
     static void Up(float y = 50) => Game.Until(() => Y("World_level_show_control") == y);
 
     [Fact]
-    public void J19_splash_loads_main_menu_after_its_time_or_on_a_touch()
+    public void splash_loads_main_menu_after_its_time_or_on_a_touch()
     {
         Game.Scene("splash", () => { Scenes.AudioInit(); Make("Splash", 0, 0, 0, typeof(SplashTimer)); });
         Host.Load("splash");
@@ -111,7 +111,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J20_touch_routing_sends_down_hold_and_up_and_a_drag_cancels_the_up()
+    public void touch_routing_sends_down_hold_and_up_and_a_drag_cancels_the_up()
     {
         Host.Load("main_menu");
         Hold("OptionsGear");
@@ -132,7 +132,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J21_main_menu_play_opens_level_select_and_escape_quits()
+    public void main_menu_play_opens_level_select_and_escape_quits()
     {
         PlayerPrefs.SetInt("returned_from_game", 3);
         Host.Load("main_menu");
@@ -153,7 +153,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J22_options_gear_slides_items_toggles_sound_and_opens_mail_link()
+    public void options_gear_slides_items_toggles_sound_and_opens_mail_link()
     {
         PlayerPrefs.SetInt("kept", 1);
         Host.Load("main_menu");
@@ -180,7 +180,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J24_a_swipe_moves_the_worlds_by_one_step_kept_across_scenes()
+    public void a_swipe_moves_the_worlds_by_one_step_kept_across_scenes()
     {
         Select();
         Swipe(200);
@@ -196,7 +196,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J24_a_world_tap_shows_its_levels_and_back_buttons_return()
+    public void a_world_tap_shows_its_levels_and_back_buttons_return()
     {
         Select();
         GameObject name = Game.Find("NameWorld");
@@ -214,7 +214,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J24_level_select_shows_totals_and_locks_every_level_on_first_run_only()
+    public void level_select_shows_totals_and_locks_every_level_on_first_run_only()
     {
         PlayerPrefs.SetInt("level_sky_02_score", 2);
         PlayerPrefs.SetInt("level_dusk_12_score", 3);
@@ -244,7 +244,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J25_level_buttons_show_stored_progress_and_load_their_level()
+    public void level_buttons_show_stored_progress_and_load_their_level()
     {
         Progress();
         Assert.Null(Game.Find("WorldGreen_Stars"));
@@ -256,7 +256,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J25_a_locked_level_does_not_load_and_opens_in_another_world()
+    public void a_locked_level_does_not_load_and_opens_in_another_world()
     {
         Progress();
         TapStep("Level_04");
@@ -278,7 +278,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J26_a_world_locked_below_its_stars_is_bought_for_8_orbs()
+    public void a_world_locked_below_its_stars_is_bought_for_8_orbs()
     {
         PlayerPrefs.SetInt("WorldGreen_canbeunlocked", 1);
         Select();
@@ -301,7 +301,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J26_the_unlock_menu_refuses_without_orbs_or_the_previous_world()
+    public void the_unlock_menu_refuses_without_orbs_or_the_previous_world()
     {
         Select();
         Swipe(-200);
@@ -320,7 +320,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J27_gui_level_select_draws_the_chosen_world_and_loads_a_level()
+    public void gui_level_select_draws_the_chosen_world_and_loads_a_level()
     {
         GameObject gui = null;
         Game.Scene("level_select", () =>

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J9, J10, J23, J31: achievements and scores to OpenFeint, ads, the social gear, OpenFeintController's panel.
+// Achievements and scores to OpenFeint, ads, the social gear, OpenFeintController's panel.
 public class OpenFeintAdsTests
 {
     public OpenFeintAdsTests() { Game.Start(); }
@@ -31,7 +31,7 @@ public class OpenFeintAdsTests
     }
 
     [Fact]
-    public void J9_achievement_won_in_a_level_reaches_OpenFeint_and_is_cleared_once_confirmed()
+    public void achievement_won_in_a_level_reaches_OpenFeint_and_is_cleared_once_confirmed()
     {
         Game.Level("level_sky_02");
         Game.Begin();
@@ -44,7 +44,7 @@ public class OpenFeintAdsTests
     }
 
     [Fact]
-    public void J9_unreported_achievement_of_an_earlier_run_is_reported_at_the_first_check_and_cleared_at_the_next()
+    public void unreported_achievement_of_an_earlier_run_is_reported_at_the_first_check_and_cleared_at_the_next()
     {
         PlayerPrefs.SetInt("unreported_4", 1);
         Host.Load("splash");
@@ -59,7 +59,7 @@ public class OpenFeintAdsTests
     }
 
     [Fact]
-    public void J10_ad_shows_in_the_last_15_s_of_each_minute_of_play_and_hides_when_the_level_ends()
+    public void ad_shows_in_the_last_15_s_of_each_minute_of_play_and_hides_when_the_level_ends()
     {
         Game.Level("level_sky_02");
         Game.Begin();
@@ -77,7 +77,7 @@ public class OpenFeintAdsTests
     }
 
     [Fact]
-    public void J10_level_select_hides_the_ad()
+    public void level_select_hides_the_ad()
     {
         Game.Scene("level_select", () =>
         {
@@ -92,7 +92,7 @@ public class OpenFeintAdsTests
     }
 
     [Fact]
-    public void J23_social_gear_slides_its_items_out_and_they_reach_OpenFeint_and_links()
+    public void social_gear_slides_its_items_out_and_they_reach_OpenFeint_and_links()
     {
         GameObject gear = null, options = null, trophy = null, leaderb = null, twitter = null, facebook = null, store = null, link = null;
         Game.Scene("main_menu", () =>
@@ -150,7 +150,7 @@ public class OpenFeintAdsTests
     }
 
     [Fact]
-    public void J31_panel_buttons_reach_the_OpenFeint_service()
+    public void panel_buttons_reach_the_OpenFeint_service()
     {
         Host.Load("splash");
         Assert.Equal("OpenFeint: dashboard", Press(160, 150));
@@ -171,7 +171,7 @@ public class OpenFeintAdsTests
     }
 
     [Fact]
-    public void J31_statics_Init_only_when_logged_out_ReportScore_only_when_logged_in_and_ViewDashboard()
+    public void statics_Init_only_when_logged_out_ReportScore_only_when_logged_in_and_ViewDashboard()
     {
         Host.Load("splash");
         OpenFeintController.Init();

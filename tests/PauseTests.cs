@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J7-J8: the pause menu and skipping a level.
+// The pause menu and skipping a level.
 public class PauseTests
 {
     public PauseTests() { Game.Start(); }
@@ -20,7 +20,7 @@ public class PauseTests
     }
 
     [Fact]
-    public void J7_pause_icon_stops_time_and_resume_hides_the_menu()
+    public void pause_icon_stops_time_and_resume_hides_the_menu()
     {
         BlobScript blob = Game.Level("level_sky_01");
         Assert.False(Shown("PauseResume"));
@@ -40,7 +40,7 @@ public class PauseTests
     }
 
     [Fact]
-    public void J7_escape_pauses_menu_key_resumes_and_pause_menu_replays_or_leaves()
+    public void escape_pauses_menu_key_resumes_and_pause_menu_replays_or_leaves()
     {
         Game.Level("level_dusk_03");
         Game.Begin();
@@ -69,7 +69,7 @@ public class PauseTests
     }
 
     [Fact]
-    public void J8_skip_menu_unlocks_the_next_level_for_three_orbs()
+    public void skip_menu_unlocks_the_next_level_for_three_orbs()
     {
         PlayerPrefs.SetInt("total_orbs_colleced", 5);
         PlayerPrefs.SetInt("a_spender", 27);
@@ -87,7 +87,7 @@ public class PauseTests
     }
 
     [Fact]
-    public void J8_skip_menu_states_and_cancel_back_to_the_pause_menu()
+    public void skip_menu_states_and_cancel_back_to_the_pause_menu()
     {
         PlayerPrefs.SetInt("total_orbs_colleced", 2);
         PlayerPrefs.SetInt("level_sky_05_score", -1);
