@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class pause_skip_button : MonoBehaviour
@@ -80,18 +78,18 @@ public class pause_skip_button : MonoBehaviour
 
     public virtual void isnextlevellocked()
     {
-        int num = int.Parse(Application.loadedLevelName.Substring(Application.loadedLevelName.Length - 2, 2));
-        if (num <= 11)
+        int level_number = int.Parse(Application.loadedLevelName.Substring(Application.loadedLevelName.Length - 2, 2));
+        if (level_number <= 11)
         {
-            string text = Application.loadedLevelName.Substring(0, Application.loadedLevelName.Length - 2);
-            num++;
-            if (num < 10)
+            string next_level_key = Application.loadedLevelName.Substring(0, Application.loadedLevelName.Length - 2);
+            level_number++;
+            if (level_number < 10)
             {
-                text = RuntimeServices.op_Addition(text, "0");
+                next_level_key += "0";
             }
-            text = RuntimeServices.op_Addition(text, num);
-            text = RuntimeServices.op_Addition(text, score_string);
-            if (!PlayerPrefs.HasKey(text) || PlayerPrefs.GetInt(text) < 0)
+            next_level_key += level_number;
+            next_level_key += score_string;
+            if (!PlayerPrefs.HasKey(next_level_key) || PlayerPrefs.GetInt(next_level_key) < 0)
             {
                 next_level_locked = true;
             }
@@ -134,7 +132,7 @@ public class pause_skip_button : MonoBehaviour
         orb_price_show = (GameObject)Instantiate(orb_price, orb_price_pos, Quaternion.identity);
         Instantiate(orb_amount, orb_amount_pos, Quaternion.identity);
         inited_orb_amount = GameObject.Find("PrefabUnlockOrbAmount(Clone)");
-        ((TextMesh)inited_orb_amount.GetComponent(typeof(TextMesh))).text = orb_amount_int.ToString();
+        inited_orb_amount.GetComponent<TextMesh>().text = orb_amount_int.ToString();
         Instantiate(cancel_but, cancel_but_pos, d_rotation);
         gos_skip = GameObject.FindGameObjectsWithTag("SkipMenu");
         gos_menu = GameObject.FindGameObjectsWithTag("PauseMenu");
@@ -166,46 +164,31 @@ public class pause_skip_button : MonoBehaviour
 
     public virtual void show_pausemenu()
     {
-        int index = 0;
-        GameObject[] array = gos_menu;
-        int length = array.Length;
-        while (index < length)
+        foreach (GameObject go in gos_menu)
         {
-            GameObject gameObject = array[index];
-            gameObject.active = true;
-            index = index + 1;
+            go.active = true;
         }
     }
 
     public virtual void hide_pausemenu()
     {
-        int index = 0;
-        GameObject[] array = gos_menu;
-        int length = array.Length;
-        while (index < length)
+        foreach (GameObject go in gos_menu)
         {
-            GameObject gameObject = array[index];
-            gameObject.active = false;
-            index = index + 1;
+            go.active = false;
         }
     }
 
     public virtual void show_skipmenu()
     {
-        int index = 0;
-        GameObject[] array = gos_skip;
-        int length = array.Length;
-        while (index < length)
+        foreach (GameObject go in gos_skip)
         {
-            GameObject gameObject = array[index];
-            gameObject.active = true;
-            index = index + 1;
+            go.active = true;
         }
         if (PlayerPrefs.HasKey(total_orbz))
         {
             orb_amount_int = PlayerPrefs.GetInt(total_orbz);
         }
-        ((TextMesh)inited_orb_amount.GetComponent(typeof(TextMesh))).text = orb_amount_int.ToString();
+        inited_orb_amount.GetComponent<TextMesh>().text = orb_amount_int.ToString();
         if (!next_level_locked)
         {
             GameObject.Find("PrefabUnlockLevelText(Clone)").active = false;
@@ -233,14 +216,9 @@ public class pause_skip_button : MonoBehaviour
 
     public virtual void hide_skipmenu()
     {
-        int index = 0;
-        GameObject[] array = gos_skip;
-        int length = array.Length;
-        while (index < length)
+        foreach (GameObject go in gos_skip)
         {
-            GameObject gameObject = array[index];
-            gameObject.active = false;
-            index = index + 1;
+            go.active = false;
         }
     }
 

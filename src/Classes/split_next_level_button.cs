@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class split_next_level_button : MonoBehaviour
@@ -12,7 +10,7 @@ public class split_next_level_button : MonoBehaviour
 
     private Vector3 orig_pos;
 
-    private object click_fx;
+    private AudioClip click_fx;
 
     private bool touched_down;
 
@@ -29,7 +27,7 @@ public class split_next_level_button : MonoBehaviour
     public virtual void Start()
     {
         orig_pos = transform.position;
-        click_fx = Resources.Load("sounds/menu_click");
+        click_fx = Resources.Load("sounds/menu_click") as AudioClip;
     }
 
     public virtual void Update()
@@ -53,12 +51,7 @@ public class split_next_level_button : MonoBehaviour
     {
         if (Application.loadedLevelName.Contains("12") && !Application.loadedLevelName.Contains("mystery"))
         {
-            object obj = click_fx;
-            if (!(obj is AudioClip))
-            {
-                obj = RuntimeServices.Coerce(obj, typeof(AudioClip));
-            }
-            AudioSource.PlayClipAtPoint((AudioClip)obj, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(click_fx, new Vector3(0f, 0f, 0f));
             swype_float = PlayerPrefs.GetFloat(swype_db_string);
             swype_float -= 40f;
             PlayerPrefs.SetFloat(swype_db_string, swype_float);
@@ -69,12 +62,7 @@ public class split_next_level_button : MonoBehaviour
             Application.LoadLevel("level_select");
             return;
         }
-        object obj2 = click_fx;
-        if (!(obj2 is AudioClip))
-        {
-            obj2 = RuntimeServices.Coerce(obj2, typeof(AudioClip));
-        }
-        AudioSource.PlayClipAtPoint((AudioClip)obj2, new Vector3(0f, 0f, 0f));
+        AudioSource.PlayClipAtPoint(click_fx, new Vector3(0f, 0f, 0f));
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 

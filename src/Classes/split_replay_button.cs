@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class split_replay_button : MonoBehaviour
@@ -12,14 +10,14 @@ public class split_replay_button : MonoBehaviour
 
     private Vector3 orig_pos;
 
-    private object click_fx;
+    private AudioClip click_fx;
 
     private bool touched_down;
 
     public virtual void Start()
     {
         orig_pos = transform.position;
-        click_fx = Resources.Load("sounds/menu_click");
+        click_fx = Resources.Load("sounds/menu_click") as AudioClip;
     }
 
     public virtual void Update()
@@ -41,12 +39,7 @@ public class split_replay_button : MonoBehaviour
 
     public virtual void OnMouseUp()
     {
-        object obj = click_fx;
-        if (!(obj is AudioClip))
-        {
-            obj = RuntimeServices.Coerce(obj, typeof(AudioClip));
-        }
-        AudioSource.PlayClipAtPoint((AudioClip)obj, new Vector3(0f, 0f, 0f));
+        AudioSource.PlayClipAtPoint(click_fx, new Vector3(0f, 0f, 0f));
         Application.LoadLevel(Application.loadedLevel);
     }
 

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class unlock_button : MonoBehaviour
@@ -18,7 +16,7 @@ public class unlock_button : MonoBehaviour
 
     private GameObject selected_world;
 
-    private object unlock_fx;
+    private AudioClip unlock_fx;
 
     private string level_unlocked = "a_level_unlocked";
 
@@ -65,25 +63,20 @@ public class unlock_button : MonoBehaviour
         }
         check_achievements();
         a_mana = GameObject.Find("Audio_init");
-        unlock_fx = Resources.Load("sounds/unlock");
+        unlock_fx = Resources.Load("sounds/unlock") as AudioClip;
     }
 
     public virtual void seekselectedworld()
     {
-        int index = 0;
-        GameObject[] array = worlds;
-        int length = array.Length;
-        while (index < length)
+        foreach (GameObject world in worlds)
         {
-            GameObject gameObject = array[index];
-            if (!(gameObject.transform.position.x <= -5f))
+            if (!(world.transform.position.x <= -5f))
             {
-                if (!(gameObject.transform.position.x >= 5f))
+                if (!(world.transform.position.x >= 5f))
                 {
-                    selected_world = gameObject;
+                    selected_world = world;
                 }
             }
-            index = index + 1;
         }
     }
 
@@ -93,7 +86,7 @@ public class unlock_button : MonoBehaviour
 
     public virtual void OnMouseUp()
     {
-        int num = PlayerPrefs.GetInt(orb_db);
+        int orbs = PlayerPrefs.GetInt(orb_db);
         if (unlocking_world)
         {
             if (!a_world_unlocked)
@@ -104,7 +97,7 @@ public class unlock_button : MonoBehaviour
                 Debug.Log("First world unlock used");
             }
             seekselectedworld();
-            num -= 8;
+            orbs -= 8;
             spend += 8;
             PlayerPrefs.SetInt(spender, spend);
             if (!a_spender && spend > 29)
@@ -113,15 +106,10 @@ public class unlock_button : MonoBehaviour
                 a_mana.SendMessage("handleAchievement", 17);
                 Debug.Log("Big spender");
             }
-            PlayerPrefs.SetInt(orb_db, num);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition(selected_world.name, unlock_text), 1);
+            PlayerPrefs.SetInt(orb_db, orbs);
+            PlayerPrefs.SetInt(selected_world.name + unlock_text, 1);
             PlayerPrefs.SetInt(this_level_returned_text, 0);
-            object obj = unlock_fx;
-            if (!(obj is AudioClip))
-            {
-                obj = RuntimeServices.Coerce(obj, typeof(AudioClip));
-            }
-            AudioSource.PlayClipAtPoint((AudioClip)obj, new Vector3(0f, 0f, 0f));
+            AudioSource.PlayClipAtPoint(unlock_fx, new Vector3(0f, 0f, 0f));
             Application.LoadLevel(Application.loadedLevel);
             return;
         }
@@ -132,7 +120,7 @@ public class unlock_button : MonoBehaviour
             a_mana.SendMessage("handleAchievement", 14);
             Debug.Log("First level unlock used");
         }
-        num -= 3;
+        orbs -= 3;
         spend += 3;
         PlayerPrefs.SetInt(spender, spend);
         if (!a_spender && spend > 29)
@@ -141,13 +129,8 @@ public class unlock_button : MonoBehaviour
             a_mana.SendMessage("handleAchievement", 17);
             Debug.Log("Big spender");
         }
-        PlayerPrefs.SetInt(orb_db, num);
-        object obj2 = unlock_fx;
-        if (!(obj2 is AudioClip))
-        {
-            obj2 = RuntimeServices.Coerce(obj2, typeof(AudioClip));
-        }
-        AudioSource.PlayClipAtPoint((AudioClip)obj2, new Vector3(0f, 0f, 0f));
+        PlayerPrefs.SetInt(orb_db, orbs);
+        AudioSource.PlayClipAtPoint(unlock_fx, new Vector3(0f, 0f, 0f));
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class unlock_world_instead_of_level : MonoBehaviour
@@ -12,12 +11,9 @@ public class unlock_world_instead_of_level : MonoBehaviour
         if (Application.loadedLevelName == "level_select")
         {
             renderer.material.mainTexture = unlock_world_text;
-            float num = 1.76f;
-            Vector3 vector = transform.localScale;
-            float num2 = num;
-            vector.x = num2;
-            Vector3 vector2 = vector;
-            transform.localScale = vector2;
+            Vector3 scale = transform.localScale;
+            scale.x = 1.76f;
+            transform.localScale = scale;
         }
     }
 

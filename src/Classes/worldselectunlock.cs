@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class worldselectunlock : MonoBehaviour
@@ -87,7 +85,7 @@ public class worldselectunlock : MonoBehaviour
             usable_orbs = PlayerPrefs.GetInt(orb_string);
         }
         d_rotation.eulerAngles = new Vector3(90f, -90f, 90f);
-        if (PlayerPrefs.HasKey(RuntimeServices.op_Addition(name.Substring(0, name.IndexOf("_")), canbeunlocked_text)))
+        if (PlayerPrefs.HasKey(name.Substring(0, name.IndexOf("_")) + canbeunlocked_text))
         {
             previous_world_completed = true;
         }
@@ -108,7 +106,7 @@ public class worldselectunlock : MonoBehaviour
         orb_icon_show2 = (GameObject)Instantiate(mini_orb, mini_orb2_pos, d_rotation);
         orb_price_show = (GameObject)Instantiate(orb_price, orb_price_pos, Quaternion.identity);
         orb_amount_mesh = (GameObject)Instantiate(orb_amount, orb_amount_pos, Quaternion.identity);
-        ((TextMesh)GameObject.Find("PrefabUnlockOrbAmount(Clone)").GetComponent(typeof(TextMesh))).text = usable_orbs.ToString();
+        GameObject.Find("PrefabUnlockOrbAmount(Clone)").GetComponent<TextMesh>().text = usable_orbs.ToString();
         Instantiate(cancel_but, cancel_but_pos, d_rotation);
         gos_skip = GameObject.FindGameObjectsWithTag("SkipMenu");
         if (unlock_amount > usable_orbs)
@@ -117,16 +115,14 @@ public class worldselectunlock : MonoBehaviour
             GameObject.Find("PrefabUnlockLevelsBeforeWorld(Clone)").active = false;
             orb_icon_show.active = false;
             orb_price_show.active = false;
-            ((TextMesh)orb_amount_mesh.GetComponent(typeof(TextMesh))).text = "x8 required!";
+            orb_amount_mesh.GetComponent<TextMesh>().text = "x8 required!";
             orb_amount_mesh.transform.localScale *= 0.8f;
-            float num = orb_amount_mesh.transform.position.x - 6f;
-            Vector3 vector = orb_amount_mesh.transform.position;
-            vector.x = num;
-            orb_amount_mesh.transform.position = vector;
-            num = orb_icon_show2.transform.position.x - 5.5f;
-            Vector3 vector2 = orb_icon_show2.transform.position;
-            vector2.x = num;
-            orb_icon_show2.transform.position = vector2;
+            Vector3 amount_pos = orb_amount_mesh.transform.position;
+            amount_pos.x -= 6f;
+            orb_amount_mesh.transform.position = amount_pos;
+            Vector3 icon_pos = orb_icon_show2.transform.position;
+            icon_pos.x -= 5.5f;
+            orb_icon_show2.transform.position = icon_pos;
         }
         else if (!previous_world_completed)
         {
@@ -148,14 +144,9 @@ public class worldselectunlock : MonoBehaviour
 
     public virtual void show_worldskipmenu()
     {
-        int index = 0;
-        GameObject[] array = gos_skip;
-        int length = array.Length;
-        while (index < length)
+        foreach (GameObject go in gos_skip)
         {
-            GameObject gameObject = array[index];
-            gameObject.active = true;
-            index = index + 1;
+            go.active = true;
         }
         if (unlock_amount > usable_orbs)
         {
@@ -184,14 +175,9 @@ public class worldselectunlock : MonoBehaviour
 
     public virtual void hide_worldskipmenu()
     {
-        int index = 0;
-        GameObject[] array = gos_skip;
-        int length = array.Length;
-        while (index < length)
+        foreach (GameObject go in gos_skip)
         {
-            GameObject gameObject = array[index];
-            gameObject.active = false;
-            index = index + 1;
+            go.active = false;
         }
     }
 
