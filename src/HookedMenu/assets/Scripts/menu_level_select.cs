@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -33,12 +32,11 @@ public class menu_level_select : MonoBehaviour
 	
 	public static Rect sr(float x, float y, float width, float height)
 	{
-		var result = default(Rect);
 		x = x * Screen.width / customWidth;
 		y = y * Screen.height / customHeight;
 		width = width * Screen.width / customWidth;
 		height = height * Screen.height / customHeight;
-		result = new Rect(x, y, width, height);
+		var result = new Rect(x, y, width, height);
 		return result;
 	}
 	
@@ -55,35 +53,22 @@ public class menu_level_select : MonoBehaviour
 	
 	public virtual void init_level_stars()
 	{
-		var level_key = (string)null;
-		
-		var world_name = default(string);
-		
-		int level_index;
-		
-		int world_count;
-		
-		var world_index = (int)0;
-		world_count = ((Array)this.world_order).Length;
-		while (world_index < world_count)
+		foreach (string world_name in this.world_order)
 		{
-			world_name = this.world_order[checked(world_index)];
-			
 			if (world_name.Contains("intro")) return;
 			
-			level_index = 1;
-			while (level_index < 13)
+			for (int level_index = 1; level_index < 13; level_index++)
 			{
-				level_key = world_name;
+				string level_key = world_name;
 				if (level_index < 10)
 				{
-					level_key = RuntimeServices.op_Addition(level_key, RuntimeServices.op_Addition("0", level_index));
+					level_key = level_key + "0" + level_index;
 				}
 				else
 				{
-					level_key = RuntimeServices.op_Addition(level_key, level_index);
+					level_key = level_key + level_index;
 				}
-				level_key = RuntimeServices.op_Addition(level_key, this.level_score_string);
+				level_key = level_key + this.level_score_string;
 				if (PlayerPrefs.HasKey(level_key))
 				{
 					this.star_table.Add(level_key, PlayerPrefs.GetInt(level_key));
@@ -94,16 +79,6 @@ public class menu_level_select : MonoBehaviour
 					
 					this.star_table.Add(level_key, this.locked_level);
 				}
-				
-				checked
-				{
-					++level_index;
-				}
-			}
-			
-			checked
-			{
-				++world_index;
 			}
 		}
 	}
@@ -127,7 +102,7 @@ public class menu_level_select : MonoBehaviour
 		{
 			Application.LoadLevel(level_string);
 		}
-		var stars = System.Convert.ToInt32(this.star_table[RuntimeServices.op_Addition(level_string, this.level_score_string)]);
+		var stars = System.Convert.ToInt32(this.star_table[level_string + this.level_score_string]);
 		if (stars == this.locked_level)
 		{
 			GUI.DrawTexture(sr(rectangle.x + 80, rectangle.y + 30, 59, 59), this.lock_i, ScaleMode.StretchToFill, true, 0f);
@@ -170,18 +145,18 @@ public class menu_level_select : MonoBehaviour
 		}
 		else
 		{
-			this.drawButton(new Rect(60, 50, 120, 120), "1", RuntimeServices.op_Addition(this.chosen_world, "01"));
-			this.drawButton(new Rect(290, 50, 120, 120), "2", RuntimeServices.op_Addition(this.chosen_world, "02"));
-			this.drawButton(new Rect(520, 50, 120, 120), "3", RuntimeServices.op_Addition(this.chosen_world, "03"));
-			this.drawButton(new Rect(750, 50, 120, 120), "4", RuntimeServices.op_Addition(this.chosen_world, "04"));
-			this.drawButton(new Rect(60, 220, 120, 120), "5", RuntimeServices.op_Addition(this.chosen_world, "05"));
-			this.drawButton(new Rect(290, 220, 120, 120), "6", RuntimeServices.op_Addition(this.chosen_world, "06"));
-			this.drawButton(new Rect(520, 220, 120, 120), "7", RuntimeServices.op_Addition(this.chosen_world, "07"));
-			this.drawButton(new Rect(750, 220, 120, 120), "8", RuntimeServices.op_Addition(this.chosen_world, "08"));
-			this.drawButton(new Rect(60, 390, 120, 120), "9", RuntimeServices.op_Addition(this.chosen_world, "09"));
-			this.drawButton(new Rect(290, 390, 120, 120), "10", RuntimeServices.op_Addition(this.chosen_world, "10"));
-			this.drawButton(new Rect(520, 390, 120, 120), "11", RuntimeServices.op_Addition(this.chosen_world, "11"));
-			this.drawButton(new Rect(750, 390, 120, 120), "12", RuntimeServices.op_Addition(this.chosen_world, "12"));
+			this.drawButton(new Rect(60, 50, 120, 120), "1", this.chosen_world + "01");
+			this.drawButton(new Rect(290, 50, 120, 120), "2", this.chosen_world + "02");
+			this.drawButton(new Rect(520, 50, 120, 120), "3", this.chosen_world + "03");
+			this.drawButton(new Rect(750, 50, 120, 120), "4", this.chosen_world + "04");
+			this.drawButton(new Rect(60, 220, 120, 120), "5", this.chosen_world + "05");
+			this.drawButton(new Rect(290, 220, 120, 120), "6", this.chosen_world + "06");
+			this.drawButton(new Rect(520, 220, 120, 120), "7", this.chosen_world + "07");
+			this.drawButton(new Rect(750, 220, 120, 120), "8", this.chosen_world + "08");
+			this.drawButton(new Rect(60, 390, 120, 120), "9", this.chosen_world + "09");
+			this.drawButton(new Rect(290, 390, 120, 120), "10", this.chosen_world + "10");
+			this.drawButton(new Rect(520, 390, 120, 120), "11", this.chosen_world + "11");
+			this.drawButton(new Rect(750, 390, 120, 120), "12", this.chosen_world + "12");
 		}
 	}
 	

@@ -1,11 +1,10 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class menu_play_option : MonoBehaviour
 {
-	private object click_fx;
+	private AudioClip click_fx;
 	private string this_level_returned_text;
 	private float ori_scale;
 	private bool first_frame;
@@ -13,7 +12,7 @@ public class menu_play_option : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		this.click_fx = Resources.Load("sounds/menu_click");
+		this.click_fx = Resources.Load("sounds/menu_click") as AudioClip;
 		this.ori_scale = this.transform.localScale.x;
 	}
 	
@@ -40,9 +39,7 @@ public class menu_play_option : MonoBehaviour
 	{
 		this.transform.localScale = this.transform.localScale * 1.3f;
 		this.loading_level_select = true;
-		object clip = this.click_fx;
-		if (!(clip is AudioClip)) clip = (RuntimeServices.Coerce(clip, typeof(AudioClip)));
-		AudioSource.PlayClipAtPoint((AudioClip) clip, new Vector3(0, 0, 0));
+		AudioSource.PlayClipAtPoint(this.click_fx, new Vector3(0, 0, 0));
 		PlayerPrefs.SetInt(this.this_level_returned_text, 0);
 		Application.LoadLevel("level_select");
 	}

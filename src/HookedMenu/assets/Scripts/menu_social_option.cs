@@ -12,32 +12,15 @@ public class menu_social_option : MonoBehaviour
 	public bool move_to_right;
 	public GameObject other_gear;
 	public float item_movement;
-	private float temp_var;
+	private float slide_progress;
 	private float current_pos;
 	
 	public virtual void Start()
 	{
-		this.arr_pos = new Vector3[((Array) this.movable_items).Length];
-		var item_index = (int)0;
-		
-		var item = default(GameObject);
-		
-		int item_count;
-		
-		var loop_index = (int)0;
-		item_count = ((Array)this.movable_items).Length;
-		while (loop_index < item_count)
+		this.arr_pos = new Vector3[this.movable_items.Length];
+		for (int item_index = 0; item_index < this.movable_items.Length; item_index++)
 		{
-			item = this.movable_items[checked(loop_index)];
-			
-			this.arr_pos[item_index] = item.transform.position;
-			
-			item_index = checked(item_index + 1);
-			
-			checked
-			{
-				++loop_index;
-			}
+			this.arr_pos[item_index] = this.movable_items[item_index].transform.position;
 		}
 		
 		this.renderer.castShadows = false;
@@ -89,28 +72,11 @@ public class menu_social_option : MonoBehaviour
 				this.moving = false;
 				this.current_pos = Mathf.Clamp(this.current_pos, -89.5f, -0.5f);
 			}
-			this.temp_var = (this.current_pos + 0.5f) / 89f;
-			if (this.hidden) this.temp_var = this.Coserp(0, 1, -this.temp_var); else this.temp_var = this.Berp(0, 1, -this.temp_var);
-			var item_index = checked((int)0);
-			
-			var item = default(GameObject);
-			
-			int item_count;
-			
-			var loop_index = (int)0;
-			item_count = ((Array)this.movable_items).Length;
-			while (loop_index < item_count)
+			this.slide_progress = (this.current_pos + 0.5f) / 89f;
+			if (this.hidden) this.slide_progress = this.Coserp(0, 1, -this.slide_progress); else this.slide_progress = this.Berp(0, 1, -this.slide_progress);
+			for (int item_index = 0; item_index < this.movable_items.Length; item_index++)
 			{
-				item = this.movable_items[checked(loop_index)];
-				
-				item.transform.position = this.arr_pos[item_index] - new Vector3((this.temp_var) * this.item_movement, 0, 0);
-				
-				item_index = checked(item_index + 1);
-				
-				checked
-				{
-					++loop_index;
-				}
+				this.movable_items[item_index].transform.position = this.arr_pos[item_index] - new Vector3(this.slide_progress * this.item_movement, 0, 0);
 			}
 		}
 	}

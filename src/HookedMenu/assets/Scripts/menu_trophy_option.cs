@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -9,14 +8,12 @@ public class menu_trophy_option : MonoBehaviour
 	public Texture2D basic_tex;
 	public Texture2D pushed_tex;
 	private bool touched_down;
-	private object click_fx;
+	private AudioClip click_fx;
 	private GameObject audio_init;
 	
 	public virtual void OnMouseUp()
 	{
-		object clip = this.click_fx;
-		if (!(clip is AudioClip)) clip = (RuntimeServices.Coerce(clip, typeof(AudioClip)));
-		AudioSource.PlayClipAtPoint((AudioClip) clip, new Vector3(0, 0, 0));
+		AudioSource.PlayClipAtPoint(this.click_fx, new Vector3(0, 0, 0));
 		this.audio_init.SendMessage("ViewAchievements");
 	}
 	
@@ -33,7 +30,7 @@ public class menu_trophy_option : MonoBehaviour
 	public virtual void Start()
 	{
 		this.renderer.enabled = false;
-		this.click_fx = Resources.Load("sounds/menu_click");
+		this.click_fx = Resources.Load("sounds/menu_click") as AudioClip;
 		this.audio_init = GameObject.Find("Audio_init");
 	}
 	

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -7,12 +6,12 @@ public class orb_logic : MonoBehaviour
 {
 	public float rotate_speed;
 	private float current_rot;
-	private object orb_fx;
+	private AudioClip orb_fx;
 	private string orb_collected;
 	
 	public virtual void Awake()
 	{
-		if (PlayerPrefs.HasKey(RuntimeServices.op_Addition(Application.loadedLevelName, this.orb_collected)))
+		if (PlayerPrefs.HasKey(Application.loadedLevelName + this.orb_collected))
 		{
 			this.gameObject.active = false;
 		}
@@ -20,7 +19,7 @@ public class orb_logic : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		this.orb_fx = Resources.Load("sounds/orb");
+		this.orb_fx = Resources.Load("sounds/orb") as AudioClip;
 	}
 	
 	public virtual void Update()
@@ -33,9 +32,7 @@ public class orb_logic : MonoBehaviour
 	{
 		if (other.tag == "Collecter")
 		{
-			object clip = this.orb_fx;
-			if (!(clip is AudioClip)) clip = (RuntimeServices.Coerce(clip, typeof(AudioClip)));
-			AudioSource.PlayClipAtPoint((AudioClip) clip, new Vector3(0, 0, 0));
+			AudioSource.PlayClipAtPoint(this.orb_fx, new Vector3(0, 0, 0));
 		}
 	}
 	

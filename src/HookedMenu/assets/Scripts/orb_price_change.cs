@@ -8,7 +8,7 @@ public class orb_price_change : MonoBehaviour
 	{
 		if (Application.loadedLevelName == "level_select")
 		{
-			((TextMesh) this.GetComponent(typeof(TextMesh))).text = "8";
+			this.GetComponent<TextMesh>().text = "8";
 		}
 	}
 	

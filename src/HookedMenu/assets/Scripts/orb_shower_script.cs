@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -22,7 +21,7 @@ public class orb_shower_script : MonoBehaviour
 		this.endtime = Time.time + this.show_time;
 		this.halflife = Time.time + this.show_time * 0.5f;
 		this.starttime = Time.time;
-		var text_mesh = (TextMesh) (this.GetComponent(typeof(TextMesh))) as TextMesh;
+		var text_mesh = this.GetComponent<TextMesh>();
 		text_mesh.text = this.orbs.ToString();
 	}
 	

@@ -1,12 +1,11 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class pause_resume_button : MonoBehaviour
 {
 	private Vector3 orig_pos;
-	private object click_fx;
+	private AudioClip click_fx;
 	public Texture2D basic_tex;
 	public Texture2D pushed_tex;
 	private bool touched_down;
@@ -14,7 +13,7 @@ public class pause_resume_button : MonoBehaviour
 	public virtual void Start()
 	{
 		this.orig_pos = this.transform.position;
-		this.click_fx = Resources.Load("sounds/menu_click");
+		this.click_fx = Resources.Load("sounds/menu_click") as AudioClip;
 	}
 	
 	public virtual void Update()
@@ -41,9 +40,7 @@ public class pause_resume_button : MonoBehaviour
 	
 	public virtual void OnMouseUp()
 	{
-		object clip = this.click_fx;
-		if (!(clip is AudioClip)) clip = (RuntimeServices.Coerce(clip, typeof(AudioClip)));
-		AudioSource.PlayClipAtPoint((AudioClip) clip, new Vector3(0, 0, 0));
+		AudioSource.PlayClipAtPoint(this.click_fx, new Vector3(0, 0, 0));
 		Time.timeScale = 1.5f;
 	}
 	
