@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class fps_script : MonoBehaviour
@@ -26,9 +25,9 @@ public class fps_script : MonoBehaviour
     public virtual void Update() {
         this.timeleft -= UnityEngine.Time.deltaTime;
         this.accum += UnityEngine.Time.timeScale / UnityEngine.Time.deltaTime;
-        this.frames = checked(this.frames + 1);
+        this.frames = this.frames + 1;
         if (!(this.timeleft <= 0)) return;
-        guiText.text = RuntimeServices.op_Addition(string.Empty, (this.accum / this.frames).ToString("f2"));
+        guiText.text = (this.accum / this.frames).ToString("f2");
         this.timeleft = this.updateInterval;
         this.accum = 0f;
         this.frames = 0;

@@ -30,16 +30,16 @@ public class gears : MonoBehaviour
     }
     
     public virtual void rotateGear() {
-        UnityEngine.Vector3 vector = default(UnityEngine.Vector3);
-        UnityEngine.Quaternion quaternion = default(UnityEngine.Quaternion);
+        UnityEngine.Vector3 euler_step;
+        UnityEngine.Quaternion rotation_step;
         if (this.clockwise) {
-            vector = new UnityEngine.Vector3(0f, 0f, this.rotate_speed * -UnityEngine.Time.deltaTime);
-            quaternion = UnityEngine.Quaternion.Euler(vector);
+            euler_step = new UnityEngine.Vector3(0f, 0f, this.rotate_speed * -UnityEngine.Time.deltaTime);
+            rotation_step = UnityEngine.Quaternion.Euler(euler_step);
         } else {
-            vector = new UnityEngine.Vector3(0f, 0f, this.rotate_speed * UnityEngine.Time.deltaTime);
-            quaternion = UnityEngine.Quaternion.Euler(vector);
+            euler_step = new UnityEngine.Vector3(0f, 0f, this.rotate_speed * UnityEngine.Time.deltaTime);
+            rotation_step = UnityEngine.Quaternion.Euler(euler_step);
         }
-        rigidbody.MoveRotation(rigidbody.rotation * quaternion);
+        rigidbody.MoveRotation(rigidbody.rotation * rotation_step);
     }
     
     public virtual void FixedUpdate() {
@@ -55,26 +55,26 @@ public class gears : MonoBehaviour
             this.current_place -= this.movement_speed * UnityEngine.Time.deltaTime;
             if (this.current_place < this.min_place) this.go_up = true;
         }
-        UnityEngine.Vector3 vector = default(UnityEngine.Vector3);
+        UnityEngine.Vector3 velocity;
         if (this.side_ways) {
             if (this.go_up) {
-                vector = new UnityEngine.Vector3(this.movement_speed, 0f, 0f);
-                if (UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f < 1f) vector *= UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f;
-                if (UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f < 1f) vector *= UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f;
+                velocity = new UnityEngine.Vector3(this.movement_speed, 0f, 0f);
+                if (UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f < 1f) velocity *= UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f;
+                if (UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f < 1f) velocity *= UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f;
             } else {
-                vector = new UnityEngine.Vector3(-this.movement_speed, 0f, 0f);
-                if (UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f < 1f) vector *= UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f;
-                if (UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f < 1f) vector *= UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f;
+                velocity = new UnityEngine.Vector3(-this.movement_speed, 0f, 0f);
+                if (UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f < 1f) velocity *= UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f;
+                if (UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f < 1f) velocity *= UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f;
             }
         } else if (this.go_up) {
-            vector = new UnityEngine.Vector3(0f, this.movement_speed, 0f);
-            if (UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f < 1f) vector *= UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f;
-            if (UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f < 1f) vector *= UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f;
+            velocity = new UnityEngine.Vector3(0f, this.movement_speed, 0f);
+            if (UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f < 1f) velocity *= UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f;
+            if (UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f < 1f) velocity *= UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f;
         } else {
-            vector = new UnityEngine.Vector3(0f, -this.movement_speed, 0f);
-            if (UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f < 1f) vector *= UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f;
-            if (UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f < 1f) vector *= UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f;
+            velocity = new UnityEngine.Vector3(0f, -this.movement_speed, 0f);
+            if (UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f < 1f) velocity *= UnityEngine.Mathf.Abs(this.max_place - this.current_place) / 3f;
+            if (UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f < 1f) velocity *= UnityEngine.Mathf.Abs(this.min_place - this.current_place) / 3f;
         }
-        rigidbody.MovePosition(rigidbody.position + vector * UnityEngine.Time.deltaTime);
+        rigidbody.MovePosition(rigidbody.position + velocity * UnityEngine.Time.deltaTime);
     }
 }

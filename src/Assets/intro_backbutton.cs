@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class intro_backbutton : MonoBehaviour

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class intro_mover : MonoBehaviour
@@ -59,7 +58,7 @@ public class intro_mover : MonoBehaviour
     public virtual void Update() {
         if (UnityEngine.Input.anyKey && this.current_step > 1 && this.current_step < 5 && !(UnityEngine.Time.time <= this.next_possible_end_time)) {
             this.next_possible_end_time = UnityEngine.Time.time + this.step_earliest_end_time[this.current_step];
-            this.current_step = checked(this.current_step + 1);
+            this.current_step = this.current_step + 1;
             this.first_time = false;
         }
         int step = this.current_step;
@@ -68,7 +67,7 @@ public class intro_mover : MonoBehaviour
             this.fade_counter -= 0.15f * UnityEngine.Time.deltaTime;
             if (this.fade_counter >= 0) return;
             this.next_possible_end_time = UnityEngine.Time.time + this.step_earliest_end_time[this.current_step];
-            this.current_step = checked(this.current_step + 1);
+            this.current_step = this.current_step + 1;
         } else if (step == 2) {
             if (!this.first_time) {
                 this.first_time = true;
@@ -180,7 +179,7 @@ public class intro_mover : MonoBehaviour
             this.swype_float -= 40f;
             UnityEngine.PlayerPrefs.SetFloat(this.swype_db_string, this.swype_float);
             this.swype_int = UnityEngine.PlayerPrefs.GetInt(this.swype_db_string2);
-            this.swype_int = checked(this.swype_int - 1);
+            this.swype_int = this.swype_int - 1;
             UnityEngine.PlayerPrefs.SetInt(this.swype_db_string2, this.swype_int);
             Application.LoadLevel("level_sky_01");
         }

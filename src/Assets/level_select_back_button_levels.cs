@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 
 [System.Serializable]
 public class level_select_back_button_levels : MonoBehaviour
@@ -10,7 +8,7 @@ public class level_select_back_button_levels : MonoBehaviour
     private GameObject swaip;
     public UnityEngine.Vector3 move_vec;
     private UnityEngine.Vector3 orig_pos;
-    private object click_fx;
+    private AudioClip click_fx;
     public Texture2D basic_tex;
     public Texture2D pushed_tex;
     private bool touched_down;
@@ -20,7 +18,7 @@ public class level_select_back_button_levels : MonoBehaviour
     public virtual void Start() {
         this.orig_pos = transform.position;
         this.swaip = GameObject.Find("SwypeElement");
-        this.click_fx = Resources.Load("sounds/menu_click");
+        this.click_fx = Resources.Load("sounds/menu_click") as AudioClip;
     }
     
     public virtual void Update() {
@@ -34,9 +32,7 @@ public class level_select_back_button_levels : MonoBehaviour
     public virtual void OnMouseUp() {
         this.swaip.SendMessage("MoveDown");
         this.control_go.SendMessage("MoveDown");
-        object clip = this.click_fx;
-        if (!(clip is AudioClip)) clip = RuntimeServices.Coerce(clip, typeof(AudioClip));
-        AudioSource.PlayClipAtPoint((AudioClip) clip, new UnityEngine.Vector3(0f, 0f, 0f));
+        AudioSource.PlayClipAtPoint(this.click_fx, new UnityEngine.Vector3(0f, 0f, 0f));
     }
     
     public virtual void OnTouchHold() {

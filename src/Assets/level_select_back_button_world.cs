@@ -1,14 +1,12 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 
 [System.Serializable]
 public class level_select_back_button_world : MonoBehaviour
 {
     public GameObject control_go;
     private UnityEngine.Vector3 orig_pos;
-    private object click_fx;
+    private AudioClip click_fx;
     public Texture2D basic_tex;
     public Texture2D pushed_tex;
     private bool touched_down;
@@ -17,7 +15,7 @@ public class level_select_back_button_world : MonoBehaviour
     
     public virtual void Start() {
         this.orig_pos = transform.position;
-        this.click_fx = Resources.Load("sounds/menu_click");
+        this.click_fx = Resources.Load("sounds/menu_click") as AudioClip;
     }
     
     public virtual void Update() {
@@ -29,9 +27,7 @@ public class level_select_back_button_world : MonoBehaviour
     public virtual void OnMouseDown() {}
     
     public virtual void OnMouseUp() {
-        object clip = this.click_fx;
-        if (!(clip is AudioClip)) clip = RuntimeServices.Coerce(clip, typeof(AudioClip));
-        AudioSource.PlayClipAtPoint((AudioClip) clip, new UnityEngine.Vector3(0f, 0f, 0f));
+        AudioSource.PlayClipAtPoint(this.click_fx, new UnityEngine.Vector3(0f, 0f, 0f));
         Application.LoadLevel("main_menu");
     }
     

@@ -17,8 +17,8 @@ void Update () {
 	if (Time.timeScale>0)
 		{
 		hide_pausemenu();
-		foreach(GameObject ua in GameObject.FindGameObjectsWithTag("SkipMenu"))
-			ua.active=false;
+		foreach(GameObject go in GameObject.FindGameObjectsWithTag("SkipMenu"))
+			go.active=false;
 		enabled=false;
 		}
 	}
@@ -26,13 +26,13 @@ void Update () {
 
 public void pauseStart()
 	{
-	foreach(GameObject ua in gos_menu)
-		ua.active=true;		
+	foreach(GameObject go in gos_menu)
+		go.active=true;		
 	}
 	
 void hide_pausemenu()
 	{
-	foreach(GameObject ua in gos_menu)
-		ua.active=false;		
+	foreach(GameObject go in gos_menu)
+		go.active=false;		
 	}
 }

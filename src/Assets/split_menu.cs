@@ -72,14 +72,14 @@ public class split_menu : MonoBehaviour
 
     private void open_next_level(string level)
     {
-        int num = int.Parse(level.Substring(level.Length - 2, 2));
-        string text = level.Substring(0, level.Length - 2);
-        if (num < 12)
+        int level_number = int.Parse(level.Substring(level.Length - 2, 2));
+        string level_prefix = level.Substring(0, level.Length - 2);
+        if (level_number < 12)
         {
-            text = text + (num + 1).ToString("00") + score_string;
-            if (!PlayerPrefs.HasKey(text) || PlayerPrefs.GetInt(text) < 0)
+            string next_level_key = level_prefix + (level_number + 1).ToString("00") + score_string;
+            if (!PlayerPrefs.HasKey(next_level_key) || PlayerPrefs.GetInt(next_level_key) < 0)
             {
-                PlayerPrefs.SetInt(text, 0);
+                PlayerPrefs.SetInt(next_level_key, 0);
             }
             return;
         }
@@ -99,10 +99,10 @@ public class split_menu : MonoBehaviour
         {
             for (int i = 1; i < 13; i++)
             {
-                string text = "level_" + world.ToLower() + "_" + i.ToString("00") + score_string;
-                if (PlayerPrefs.GetInt(text) > 0)
+                string score_key = "level_" + world.ToLower() + "_" + i.ToString("00") + score_string;
+                if (PlayerPrefs.GetInt(score_key) > 0)
                 {
-                    total += PlayerPrefs.GetInt(text);
+                    total += PlayerPrefs.GetInt(score_key);
                 }
             }
         }
@@ -138,8 +138,8 @@ public class split_menu : MonoBehaviour
             Instantiate(star, star_pos[i], d_rotation);
         }
         GameObject time_show = (GameObject)Instantiate(time_text, time_text_pos, Quaternion.identity);
-        ((TextMesh)time_show.GetComponent(typeof(TextMesh))).text = time_attemp.ToString("f2");
+        time_show.GetComponent<TextMesh>().text = time_attemp.ToString("f2");
         GameObject deads_show = (GameObject)Instantiate(deads_text, deads_text_pos, Quaternion.identity);
-        ((TextMesh)deads_show.GetComponent(typeof(TextMesh))).text = deads.ToString();
+        deads_show.GetComponent<TextMesh>().text = deads.ToString();
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -34,12 +33,12 @@ public class Animationtest : MonoBehaviour
 
     public virtual void SetSpriteAnimation(int colCount, int rowCount, int rowNumber, int colNumber, int totalCells, int fps)
     {
-        int index = checked((int)(Time.time * fps));
+        int index = (int)(Time.time * fps);
         index %= totalCells;
         Vector2 size = new Vector2(1.0f / colCount, 1.0f / rowCount);
         int uIndex = index % colCount;
         int vIndex = index / colCount;
-        offset = new Vector2(checked((uIndex + colNumber) * size.x), 1 - size.y - checked((vIndex + rowNumber) * size.y));
+        offset = new Vector2((uIndex + colNumber) * size.x, 1 - size.y - (vIndex + rowNumber) * size.y);
         renderer.material.SetTextureOffset("_MainTex", offset);
         renderer.material.SetTextureScale("_MainTex", size);
     }

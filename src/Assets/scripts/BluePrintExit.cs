@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -27,9 +26,9 @@ public class BluePrintExit : MonoBehaviour
 
     private string next_level;
 
-    private string comp_str;
+    private string blueprint_scene;
 
-    private object click_fx;
+    private AudioClip click_fx;
 
     private Vector3 ori_scale;
 
@@ -52,62 +51,62 @@ public class BluePrintExit : MonoBehaviour
 
     public virtual void Start()
     {
-        comp_str = Application.loadedLevelName;
-        if (comp_str.Contains("fire"))
+        blueprint_scene = Application.loadedLevelName;
+        if (blueprint_scene.Contains("fire"))
         {
             next_level = first_fire_level;
         }
         else
         {
-            if (comp_str.Contains("gas"))
+            if (blueprint_scene.Contains("gas"))
             {
                 next_level = first_gas_level;
             }
             else
             {
-                if (comp_str.Contains("gear"))
+                if (blueprint_scene.Contains("gear"))
                 {
                     next_level = first_gear_level;
                 }
                 else
                 {
-                    if (comp_str.Contains("gravity"))
+                    if (blueprint_scene.Contains("gravity"))
                     {
                         next_level = first_gravity_level;
                     }
                     else
                     {
-                        if (comp_str.Contains("heavy"))
+                        if (blueprint_scene.Contains("heavy"))
                         {
                             next_level = first_heavy_level;
                         }
                         else
                         {
-                            if (comp_str.Contains("magnet"))
+                            if (blueprint_scene.Contains("magnet"))
                             {
                                 next_level = first_magnet_level;
                             }
                             else
                             {
-                                if (comp_str.Contains("orb"))
+                                if (blueprint_scene.Contains("orb"))
                                 {
                                     next_level = first_orb_level;
                                 }
                                 else
                                 {
-                                    if (comp_str.Contains("rotate"))
+                                    if (blueprint_scene.Contains("rotate"))
                                     {
                                         next_level = first_rotate_level;
                                     }
                                     else
                                     {
-                                        if (comp_str.Contains("steam"))
+                                        if (blueprint_scene.Contains("steam"))
                                         {
                                             next_level = first_steam_level;
                                         }
                                         else
                                         {
-                                            if (comp_str.Contains("teleport"))
+                                            if (blueprint_scene.Contains("teleport"))
                                             {
                                                 next_level = first_teleport_level;
                                             }
@@ -120,19 +119,19 @@ public class BluePrintExit : MonoBehaviour
                 }
             }
         }
-        if (PlayerPrefs.HasKey(comp_str))
+        if (PlayerPrefs.HasKey(blueprint_scene))
         {
             next_level = "level_select";
         }
-        click_fx = Resources.Load("sounds/menu_click");
+        click_fx = Resources.Load("sounds/menu_click") as AudioClip;
         ori_scale = transform.localScale;
         Time.timeScale = 1.5f;
     }
 
     public virtual void OnMouseUp()
     {
-        AudioSource.PlayClipAtPoint((click_fx as AudioClip), new Vector3(0, 0, 0));
-        PlayerPrefs.SetInt(comp_str, 1);
+        AudioSource.PlayClipAtPoint(click_fx, new Vector3(0, 0, 0));
+        PlayerPrefs.SetInt(blueprint_scene, 1);
         Application.LoadLevel(next_level);
     }
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -23,15 +22,14 @@ public class BubbleBurst : MonoBehaviour
 
     public virtual void Update()
     {
-        int index;
-        index = checked((int)(Time.time * framesPerSecond));
+        int index = (int)(Time.time * framesPerSecond);
         if (name == "PrefabBubbleBurst(Clone)")
         {
-            index = checked((int)((Time.time - start_time) * framesPerSecond));
+            index = (int)((Time.time - start_time) * framesPerSecond);
         }
         index %= frames.Length;
         renderer.material.mainTexture = frames[index];
-        if (checked(index + 1) == frames.Length && name == "PrefabBubbleBurst(Clone)")
+        if (index + 1 == frames.Length && name == "PrefabBubbleBurst(Clone)")
         {
             UnityEngine.Object.Destroy(gameObject);
         }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -30,7 +29,7 @@ public class CloudEmitter : MonoBehaviour
     {
         next_fire = Time.time + spawnTime;
         d_rotation.eulerAngles = new Vector3(90, -90, 90);
-        for (; inited_clouds < start_clouds; inited_clouds = checked(inited_clouds + 1))
+        for (; inited_clouds < start_clouds; inited_clouds++)
         {
             UnityEngine.Object.Instantiate(cloud_object, transform.position + new Vector3(0 - UnityEngine.Random.Range(0f, 45f), UnityEngine.Random.Range(0f, 20f), pos_change), d_rotation);
         }

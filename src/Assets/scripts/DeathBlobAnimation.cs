@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -27,11 +26,10 @@ public class DeathBlobAnimation : MonoBehaviour
 
     public virtual void Update()
     {
-        int index;
-        index = checked((int)((Time.time - start_time) * framesPerSecond));
+        int index = (int)((Time.time - start_time) * framesPerSecond);
         index %= ani_frames.Length;
         renderer.material.mainTexture = ani_frames[index];
-        if (checked(index + 1) == ani_frames.Length)
+        if (index + 1 == ani_frames.Length)
         {
             UnityEngine.Object.Destroy(gameObject);
         }

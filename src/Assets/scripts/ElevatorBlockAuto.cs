@@ -7,8 +7,8 @@ public class ElevatorBlockAuto : MonoBehaviour {
 	public float max_level = 14.0f;
 	public float movement_speed = 2.0f;
 	public bool go_up = true;
-	private object xlocation;
-	private object zlocation;
+	private float xlocation;
+	private float zlocation;
 	
 	// Use this for initialization
 	public void Start () {
@@ -31,6 +31,6 @@ public class ElevatorBlockAuto : MonoBehaviour {
 					go_up = true;
 			}
 		}
-		transform.position = new Vector3((float)xlocation, current_level, (float)zlocation);
+		transform.position = new Vector3(xlocation, current_level, zlocation);
 	}
 }

@@ -6,7 +6,7 @@ public class ElevatorBlockForce : MonoBehaviour {
 	private float min_place = 6.0f;
 	public float current = 16.0f;
 	public float movement_speed = 2.0f;
-	private object start_position;
+	private Vector3 start_position;
 	public float current_place = 14.4f;
 	public bool go_up = true;
 	

@@ -20,12 +20,12 @@ public class FreeShape : MonoBehaviour {
 	// Use this for initialization
 	public void Start () {
 		objWithMesh = GameObject.Find("test_02");
-		mf = (MeshFilter)objWithMesh.GetComponent(typeof(MeshFilter));
+		mf = objWithMesh.GetComponent<MeshFilter>();
 		second_mesh = mf.mesh;
 		
-		Mesh test_mesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).mesh;
-		start_vertices = test_mesh.vertices;
-		start_normals = test_mesh.normals;
+		Mesh own_mesh = GetComponent<MeshFilter>().mesh;
+		start_vertices = own_mesh.vertices;
+		start_normals = own_mesh.normals;
 		
 		end_vertices = second_mesh.vertices;
 		end_normals = second_mesh.normals;
@@ -37,7 +37,7 @@ public class FreeShape : MonoBehaviour {
 			if (current < max)
 				current += change_speed * Time.deltaTime;
 	
-			Mesh mesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).sharedMesh;
+			Mesh mesh = GetComponent<MeshFilter>().sharedMesh;
 			Vector3[] vertices = new Vector3[mesh.vertexCount];
 			Vector3[] normals = new Vector3[mesh.vertexCount];
 			
@@ -49,13 +49,13 @@ public class FreeShape : MonoBehaviour {
 			mesh.vertices = vertices;
 			mesh.normals = normals;
 			
-			(GetComponent(typeof(MeshCollider)) as MeshCollider).sharedMesh = null;
-			(GetComponent(typeof(MeshCollider)) as MeshCollider).sharedMesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).sharedMesh;
+			GetComponent<MeshCollider>().sharedMesh = null;
+			GetComponent<MeshCollider>().sharedMesh = GetComponent<MeshFilter>().sharedMesh;
 		} else {
 			if (current > min)
 				current -= change_speed * Time.deltaTime;
 
-			Mesh mesh2 = (GetComponent(typeof(MeshFilter)) as MeshFilter).sharedMesh;
+			Mesh mesh2 = GetComponent<MeshFilter>().sharedMesh;
 			Vector3[] vertices2 = new Vector3[mesh2.vertexCount];
 			Vector3[] normals2 = new Vector3[mesh2.vertexCount];
 			
@@ -67,8 +67,8 @@ public class FreeShape : MonoBehaviour {
 			mesh2.vertices = vertices2;
 			mesh2.normals = normals2;
 			
-			(GetComponent(typeof(MeshCollider)) as MeshCollider).sharedMesh = null;
-			(GetComponent(typeof(MeshCollider)) as MeshCollider).sharedMesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).sharedMesh;
+			GetComponent<MeshCollider>().sharedMesh = null;
+			GetComponent<MeshCollider>().sharedMesh = GetComponent<MeshFilter>().sharedMesh;
 		}
 	}
 }

@@ -22,7 +22,7 @@ public class FreeShape_v2 : MonoBehaviour {
 	public void Start () {
 		second_mesh = target_shape;
 		
-		Mesh present_mesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).mesh;
+		Mesh present_mesh = GetComponent<MeshFilter>().mesh;
 		start_vertices = present_mesh.vertices;
 		start_normals = present_mesh.normals;
 		
@@ -44,7 +44,7 @@ public class FreeShape_v2 : MonoBehaviour {
 			}
 		}
 		if (changed_mesh) {
-			Mesh present_shape = (GetComponent(typeof(MeshFilter)) as MeshFilter).sharedMesh;
+			Mesh present_shape = GetComponent<MeshFilter>().sharedMesh;
 			Vector3[] final_vertices = new Vector3[present_shape.vertexCount];
 			Vector3[] final_normals = new Vector3[present_shape.vertexCount];
 			
@@ -56,8 +56,8 @@ public class FreeShape_v2 : MonoBehaviour {
 			present_shape.vertices = final_vertices;
 			present_shape.normals = final_normals;
 			
-			(GetComponent(typeof(MeshCollider)) as MeshCollider).sharedMesh = null;
-			(GetComponent(typeof(MeshCollider)) as MeshCollider).sharedMesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).sharedMesh;
+			GetComponent<MeshCollider>().sharedMesh = null;
+			GetComponent<MeshCollider>().sharedMesh = GetComponent<MeshFilter>().sharedMesh;
 			
 			changed_mesh = false;
 		}

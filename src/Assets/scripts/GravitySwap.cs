@@ -12,7 +12,7 @@ public class GravitySwap : MonoBehaviour {
 	public void OnTriggerEnter (Collider other) {
 		if (!once) {
 			if (other.tag == "Collecter") {
-				AudioSource.PlayClipAtPoint((AudioClip)switch_fx, new Vector3(0, 0, 0));
+				AudioSource.PlayClipAtPoint(switch_fx, new Vector3(0, 0, 0));
 				Physics.gravity = -Physics.gravity;
 				once = true;
 				if (time_limited) {
@@ -24,14 +24,14 @@ public class GravitySwap : MonoBehaviour {
 	}
 	
 	private bool invert = false;
-	private object switch_fx;
+	private AudioClip switch_fx;
 
 	// Use this for initialization
 	public void Start () {
 		if (Application.loadedLevelName == "level_mystery_12")
 			invert = true;
 		
-		switch_fx = Resources.Load("sounds/switch");
+		switch_fx = Resources.Load("sounds/switch") as AudioClip;
 	}
 	
 	// Update is called once per frame

@@ -18,7 +18,7 @@ public class HerringEmitter : MonoBehaviour {
 		d_rotation.eulerAngles = new Vector3(90, -90, 90);
 		if (Random.value < 0.5f)
 			side_swap = 0.0f;
-		Instantiate(herrings[Random.Range(0, (herrings).Length)], transform.position + new Vector3(0 - side_swap, Random.value*16-4, 9), d_rotation);
+		Instantiate(herrings[Random.Range(0, herrings.Length)], transform.position + new Vector3(0 - side_swap, Random.value*16-4, 9), d_rotation);
 
 	}
 	
@@ -33,7 +33,7 @@ public class HerringEmitter : MonoBehaviour {
 			else
 				side_swap = 60.0f;
 			
-			Instantiate(herrings[Random.Range(0, (herrings).Length)], transform.position + new Vector3(0 - side_swap, Random.value*16-4, 9), d_rotation);
+			Instantiate(herrings[Random.Range(0, herrings.Length)], transform.position + new Vector3(0 - side_swap, Random.value*16-4, 9), d_rotation);
 		}
 	}
 }

@@ -25,7 +25,7 @@ public class level_select_button : MonoBehaviour
 	private int level_score = 0;
 	private int level_deads = 0;
 	
-	private string temp_str = "";
+	private string level_key = "";
 	
 	/// Nach-Gameobjects
 	private GameObject lock_lgo;
@@ -37,7 +37,7 @@ public class level_select_button : MonoBehaviour
 	private GameObject miniorb_lgo;
 	
 	/// audio
-	private	System.Object click_fx;
+	private	AudioClip click_fx;
 
 	
 	
@@ -79,14 +79,14 @@ public class level_select_button : MonoBehaviour
 		deads_lgo.renderer.enabled = false;
 		miniorb_lgo.renderer.enabled = false;
 		
-		click_fx = Resources.Load ("sounds/menu_click");
+		click_fx = Resources.Load ("sounds/menu_click") as AudioClip;
 	}
 	
 	public virtual void  WorldChanged (){	
 		// Checking Stars
-		temp_str = (((world_name.name + name.Substring(name.Length-2,2))) + level_score_string);
-		if ( PlayerPrefs.HasKey(temp_str) == true ){
-			level_score = PlayerPrefs.GetInt(temp_str);
+		level_key = (((world_name.name + name.Substring(name.Length-2,2))) + level_score_string);
+		if ( PlayerPrefs.HasKey(level_key) == true ){
+			level_score = PlayerPrefs.GetInt(level_key);
 			if (level_score > 0 ) star_1go.renderer.enabled = true;
 			if (level_score > 1 ) star_2go.renderer.enabled = true;
 			if (level_score > 2 ) star_3go.renderer.enabled = true;
@@ -105,31 +105,31 @@ public class level_select_button : MonoBehaviour
 		}
 	
 		// Checking Time
-		temp_str = (((world_name.name + 
+		level_key = (((world_name.name + 
 												name.Substring(name.Length-2,2)) 
 												+ bestTimeText));
-		if ( PlayerPrefs.HasKey(temp_str) == true ){
-			level_time = PlayerPrefs.GetFloat(temp_str);
-			TextMesh time_text = (time_lgo.GetComponent(typeof(TextMesh)) as TextMesh) ;
+		if ( PlayerPrefs.HasKey(level_key) == true ){
+			level_time = PlayerPrefs.GetFloat(level_key);
+			TextMesh time_text = time_lgo.GetComponent<TextMesh>();
 			time_text.text = level_time.ToString("f2");
 			time_lgo.renderer.enabled = true;
 		}
 	
 		// Checking Deads
 		
-		temp_str = (((world_name.name + 
+		level_key = (((world_name.name + 
 												name.Substring(name.Length-2,2)) 
 												+ deadString));
-	if ( PlayerPrefs.HasKey(temp_str) == true ){
-			level_deads = PlayerPrefs.GetInt(temp_str);
-			TextMesh deads_text = (deads_lgo.GetComponent(typeof(TextMesh)) as TextMesh) ;
+	if ( PlayerPrefs.HasKey(level_key) == true ){
+			level_deads = PlayerPrefs.GetInt(level_key);
+			TextMesh deads_text = deads_lgo.GetComponent<TextMesh>();
 			deads_text.text = level_deads.ToString();
 				deads_lgo.renderer.enabled = false;
 		}
 		
 		// Checking Orbs
-		temp_str = (((world_name.name + name.Substring(name.Length-2,2) + orbString)));
-		if ( PlayerPrefs.HasKey(temp_str) == true ){
+		level_key = (((world_name.name + name.Substring(name.Length-2,2) + orbString)));
+		if ( PlayerPrefs.HasKey(level_key) == true ){
 				miniorb_lgo.renderer.enabled = true;
 		}
 	}
@@ -174,7 +174,7 @@ public class level_select_button : MonoBehaviour
 	public virtual void OnMouseUp()
 	{	
 		if (locked_level == false){
-			AudioSource.PlayClipAtPoint(click_fx as AudioClip, new Vector3(0f, 0f, 0f));
+			AudioSource.PlayClipAtPoint(click_fx, new Vector3(0f, 0f, 0f));
 			Application.LoadLevel(world_name.name + name.Substring(name.Length-2,2));
 			}
 	}

@@ -32,10 +32,9 @@ public class level_select_init : MonoBehaviour
 
 	
 	public virtual void GetWorldNames(){
-		GameObject[] world_gameObjects = null;
-		world_gameObjects = GameObject.FindGameObjectsWithTag("WorldItem");
-		foreach (GameObject obj in world_gameObjects){
-			world_list.Push( obj.name.Substring(5, obj.name.Length-5).ToLower() );
+		GameObject[] world_gameObjects = GameObject.FindGameObjectsWithTag("WorldItem");
+		foreach (GameObject world_object in world_gameObjects){
+			world_list.Push( world_object.name.Substring(5, world_object.name.Length-5).ToLower() );
 		}
 	}
 	
@@ -43,10 +42,9 @@ public class level_select_init : MonoBehaviour
 		// Checking if this has been inited
 		if (PlayerPrefs.HasKey(levels_inited_once) == true) return;
 		// else init levels
-		string score_word = null; 		
 		foreach (string world in world_list){
 			for (int i=1; i < 13; i++){
-				score_word = level_text+world+"_";
+				string score_word = level_text+world+"_";
 				if (i<10) score_word += "0" + i;
 				else score_word += i;
 				score_word += level_score_string;
@@ -61,10 +59,9 @@ public class level_select_init : MonoBehaviour
 	}
 
 	public virtual void  SetStarsAndOrbs (){
-		string score_word = null;	
 		foreach (string world in world_list){
 			for (int i=1; i < 13; i++){
-				score_word = level_text+world+"_";
+				string score_word = level_text+world+"_";
 				if (i<10) score_word += "0" + i;
 				else score_word += i;
 				score_word += level_score_string;
@@ -77,11 +74,11 @@ public class level_select_init : MonoBehaviour
 		
 		// Write to screen
 		
-		TextMesh text_mesh = (star_count.GetComponent(typeof(TextMesh)) as TextMesh) ;
+		TextMesh text_mesh = star_count.GetComponent<TextMesh>();
 		
 		text_mesh.text = stars+"/"+world_list.length*12*3;
 			
-		text_mesh = (orb_count.GetComponent(typeof(TextMesh)) as TextMesh) ;
+		text_mesh = orb_count.GetComponent<TextMesh>();
 		text_mesh.text = PlayerPrefs.GetInt(total_orbs_collected).ToString();
 		
 	}

@@ -15,14 +15,14 @@ public class menu_contact_option : MonoBehaviour
 	private bool touched_down = false;
 	
 	//Sound
-	private System.Object click_fx;
+	private AudioClip click_fx;
 	
 	// Use this for initialization
 	public virtual void Start () 
 	{
 		renderer.enabled = false;
 		
-		click_fx = Resources.Load("sounds/menu_click");
+		click_fx = Resources.Load("sounds/menu_click") as AudioClip;
 	}
 	
 	// Update is called once per frame
@@ -42,7 +42,7 @@ public class menu_contact_option : MonoBehaviour
 	
 	public virtual void OnMouseUp()
 	{	
-		AudioSource.PlayClipAtPoint(click_fx as AudioClip, new Vector3(0f, 0f, 0f));
+		AudioSource.PlayClipAtPoint(click_fx, new Vector3(0f, 0f, 0f));
 		Application.OpenURL("mailto:feedback@studio.example?subject=Feedback%20about%20Foozles");
 	}
 	

@@ -32,7 +32,7 @@ public class menu_gear_option : MonoBehaviour
 	private Vector3[] arr_pos;
 	
 	
-	private float temp_var = 0f;
+	private float slide_progress = 0f;
 
 	
 	// Use this for initialization
@@ -98,16 +98,16 @@ public class menu_gear_option : MonoBehaviour
 					current_pos = Mathf.Clamp(current_pos, 0.5f, 89.5f);
 			}
 			
-			temp_var = (current_pos - 0.5f) / 89f;
+			slide_progress = (current_pos - 0.5f) / 89f;
 			
-			if (hidden == true) temp_var = Coserp(0f, 1f, temp_var);
-			else temp_var = Berp(0f, 1f, temp_var);
+			if (hidden == true) slide_progress = Coserp(0f, 1f, slide_progress);
+			else slide_progress = Berp(0f, 1f, slide_progress);
 			
 			int i = 0;
 			foreach (GameObject m_item in movable_items)
 			{
 				m_item.transform.position = arr_pos[i]+
-																									new Vector3(temp_var*item_movement, 0f, 0f);
+																									new Vector3(slide_progress*item_movement, 0f, 0f);
 				i++;
 			}
 		}

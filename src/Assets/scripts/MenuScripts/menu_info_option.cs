@@ -14,12 +14,12 @@ public class menu_info_option : MonoBehaviour
 	private bool touched_down = false;
 	
 	//Sound
-	private System.Object click_fx;
+	private AudioClip click_fx;
 	
 	// Use this for initialization
 	public virtual void Start () 
 	{
-		click_fx = Resources.Load("sounds/menu_click");
+		click_fx = Resources.Load("sounds/menu_click") as AudioClip;
 		renderer.enabled = false;
 	}
 	
@@ -40,7 +40,7 @@ public class menu_info_option : MonoBehaviour
 	
 	public virtual void OnMouseUp()
 	{	
-		AudioSource.PlayClipAtPoint(click_fx as AudioClip, new Vector3(0f, 0f, 0f));
+		AudioSource.PlayClipAtPoint(click_fx, new Vector3(0f, 0f, 0f));
 		Application.LoadLevel("credits");
 	}
 	

@@ -7,7 +7,7 @@ public class menu_leaderb_option : MonoBehaviour
 	public float hide_point = 21f;
 	
 	// Sound
-	private System.Object click_fx;
+	private AudioClip click_fx;
 	
 	// Audio init game object
 	private GameObject audio_init;
@@ -22,7 +22,7 @@ public class menu_leaderb_option : MonoBehaviour
 	
 	public virtual void OnMouseUp()
 	{
-		AudioSource.PlayClipAtPoint(click_fx as AudioClip, new Vector3(0f, 0f, 0f));
+		AudioSource.PlayClipAtPoint(click_fx, new Vector3(0f, 0f, 0f));
 		audio_init.SendMessage("ViewOurLeaderBoard");
 	}
 	
@@ -39,7 +39,7 @@ public class menu_leaderb_option : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start () 
 	{
-		click_fx = Resources.Load("sounds/menu_click");
+		click_fx = Resources.Load("sounds/menu_click") as AudioClip;
 		
 		renderer.enabled = false;
 		
