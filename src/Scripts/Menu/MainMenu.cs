@@ -46,8 +46,6 @@ public class MainMenu : MonoBehaviour
 
     public static Rect srt(float x, float y, float width, float height)
     {
-        Rect r = new Rect();
-
         //Firstly, it is always better to convert your pixel coordinates to a normalized value to remove dependency of very high resolutions on your GUI look
         // customWidth and customHeight: represent the width and the height of your custom resolution
         x = x * Screen.width / customWidth;
@@ -55,7 +53,7 @@ public class MainMenu : MonoBehaviour
         width = width * Screen.width / customWidth;
         height = height * Screen.height / customHeight;
 
-        r = new Rect(x, y, width, height);
+        Rect r = new Rect(x, y, width, height);
 
 		return r;
     }

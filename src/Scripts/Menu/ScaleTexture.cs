@@ -25,7 +25,7 @@ public class ScaleTexture : MonoBehaviour
 		
 		int random_tex ;
 		
-		random_tex =(int)(Random.Range(0,2));
+		random_tex =Random.Range(0,2);
 		if(sphere_color == colors_usable.greenish)
 		{
 			

@@ -6,15 +6,15 @@ public class MagnetForce : MonoBehaviour
 	public float explosion_radius = 25;
 	public float magnet_power = 100;
 	public bool default_on = true;
-	private new float normal_rad = 0.5f;
-	private new float small_rad = 0.01f;
+	private float normal_rad = 0.5f;
+	private float small_rad = 0.01f;
 	
 	private bool isnormal = true;
-	private new SphereCollider sphereCollider;
+	private SphereCollider sphereCollider;
 	
 	public void  Start ()
 	{
-		sphereCollider = ((SphereCollider)(gameObject.GetComponent(typeof(SphereCollider))));
+		sphereCollider = gameObject.GetComponent<SphereCollider>();
 	}
 	
 	public void downSizeCollider ()

@@ -4,14 +4,14 @@ using UnityEngine;
 public class RollingBlade : MonoBehaviour
 {
 public float rotate_speed = 20;
-private new float current_rot ;
+private float current_rot ;
 
 	
 	// Use this for initialization
-	private new object saw_fx;
+	private AudioClip saw_fx;
 	
 	public void Start () {
-		saw_fx = Resources.Load("sounds/saw");
+		saw_fx = Resources.Load("sounds/saw") as AudioClip;
 	}
 	
 	// Update is called once per frame
@@ -25,6 +25,6 @@ private new float current_rot ;
 	 public void OnTriggerEnter(Collider other) 
                 {   //collide sound
                    if (other.tag == "Collecter")
-                AudioSource.PlayClipAtPoint(((AudioClip)saw_fx), new Vector3(0,0,0)); 
+                AudioSource.PlayClipAtPoint(saw_fx, new Vector3(0,0,0)); 
                 }
 }

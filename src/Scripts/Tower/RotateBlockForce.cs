@@ -3,12 +3,12 @@ using UnityEngine;
 [System.Serializable]
 public class RotateBlockForce : MonoBehaviour
 {
-        public new float current_rotation = 4;
-        public new float default_rotate = 10;
-        public new float target_rotate = 70;
-        public new float rotate_speed = 20;
-        public new bool default_off = true;
-        private new object is_nega;
+        public float current_rotation = 4;
+        public float default_rotate = 10;
+        public float target_rotate = 70;
+        public float rotate_speed = 20;
+        public bool default_off = true;
+        private bool is_nega;
 
 	// Use this for initialization
 	public void Start ()
@@ -28,7 +28,7 @@ public class RotateBlockForce : MonoBehaviour
 public void rotate_to_default()
     {
 
-        if (Boo.Lang.Runtime.RuntimeServices.ToBool(is_nega))
+        if (is_nega)
         {
             if (current_rotation < default_rotate)
                 current_rotation += rotate_speed * Time.deltaTime;
@@ -47,7 +47,7 @@ public void rotate_to_default()
     public void rotate_to_target()
     {
 
-        if (Boo.Lang.Runtime.RuntimeServices.ToBool(is_nega))
+        if (is_nega)
         {
             if (current_rotation > target_rotate)
                 current_rotation -= rotate_speed * Time.deltaTime;

@@ -5,10 +5,10 @@ public class ScaleAnimate : MonoBehaviour
 {
 	
 	public float anim_factor = 0.003f;
-	private new Vector3 origi_scale;
+	private Vector3 origi_scale;
 	
 	
-	private new float time_scale;
+	private float time_scale;
 	
 	public void Start()
 	{

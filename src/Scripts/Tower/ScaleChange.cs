@@ -7,22 +7,22 @@ public class ScaleChange : MonoBehaviour
 	public float min = 2;
 	public float current = 4;
 	public float scale_speed = 2;
-        private new float explosion_radius ;
+        private float explosion_radius ;
 	public float explosion_power = 1700;
 	public float scale_factor = 0.05f;
 	public bool starts_maxed = true;
 	
-	private new bool applied = false;
-	private new float explosion_reset_time ;
+	private bool applied = false;
+	private float explosion_reset_time ;
 	private float explosion_timeout = 1.3f;
 	
 	
-	private new Vector3 orig_position ;
-	private new Vector3 orig_scale ;
+	private Vector3 orig_position ;
+	private Vector3 orig_scale ;
 	
-	private new float change_value;
+	private float change_value;
 	
-	private new float herm_value;
+	private float herm_value;
 	
 	public float smooth = 0.5f;
 
@@ -60,8 +60,6 @@ public class ScaleChange : MonoBehaviour
 	
 	public void upSize()
 	{
-        Vector3 position;
-        Collider[] colliders;
 		if(current < max){
 			
 			current+=change_value;
@@ -73,9 +71,9 @@ public class ScaleChange : MonoBehaviour
 			
             if (!applied)
             {
-                position = transform.position;
+                Vector3 position = transform.position;
 
-                colliders = Physics.OverlapSphere(position, explosion_radius - min);
+                Collider[] colliders = Physics.OverlapSphere(position, explosion_radius - min);
                 foreach(Collider collider in colliders) {
                     if (!collider)
                 {
@@ -89,9 +87,8 @@ public class ScaleChange : MonoBehaviour
                     Debug.Log(collider.rigidbody.velocity.y);
                     if (collider.rigidbody.velocity.y < 0 && collider.rigidbody.position.y < position.y)
                     {
-                        float ang_speed = (collider.rigidbody.velocity.y * -0.25f);
                         Vector3 vel = collider.rigidbody.velocity;//its a mutating function <_<
-                        vel.y = ang_speed;
+                        vel.y *= -0.25f;
                         collider.rigidbody.velocity = vel;
                     }
 

@@ -4,10 +4,10 @@ using UnityEngine;
 public class ShrinkerAnimation : MonoBehaviour
 {
 
-public new int epilepsy_speed = 30;
-private new bool animate = false;
-private new int epilepsy_counter;
-private new bool swapper ;
+public int epilepsy_speed = 30;
+private bool animate = false;
+private int epilepsy_counter;
+private bool swapper ;
  public void Start() {
 	renderer.enabled=false;
  }

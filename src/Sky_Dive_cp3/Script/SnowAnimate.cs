@@ -8,8 +8,8 @@ public class SnowAnimate : MonoBehaviour
 	{	
 		
 		float offset=Time.time*flow_speed;
-		float awr=Mathf.Sin(Time.time+offset)*0.002f;
-		this.renderer.material.mainTextureOffset= new Vector2(awr,offset);
+		float sway=Mathf.Sin(Time.time+offset)*0.002f;
+		this.renderer.material.mainTextureOffset= new Vector2(sway,offset);
 	}
 	
 }

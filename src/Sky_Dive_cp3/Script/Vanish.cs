@@ -11,7 +11,7 @@ public class Vanish : MonoBehaviour {
 
 	void Start () 
 	{
-		coll =(BoxCollider) GetComponent(typeof(BoxCollider));
+		coll = GetComponent<BoxCollider>();
 		if(!visible_on_start)
 			{
 			coll.isTrigger=true;

@@ -8,7 +8,7 @@ public class Vortex_rotate : MonoBehaviour {
 	public Color colorStart =Color.red;
 	public Color colorEnd= Color.blue;
 	public float duration = 1f;
-	object orig_position;
+	Vector3 orig_position;
 	public bool change_size = true;
 	
 	void Start () {

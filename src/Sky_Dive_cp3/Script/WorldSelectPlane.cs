@@ -27,7 +27,7 @@ public class WorldSelectPlane : MonoBehaviour {
 	
 	bool pulsating=false;
 	
-	object click_fx;
+	AudioClip click_fx;
 	
 	
 	string lock_text = "_lock";
@@ -73,7 +73,7 @@ public class WorldSelectPlane : MonoBehaviour {
 				}
 			
 						
-			click_fx=Resources.Load("sounds/menu_click");
+			click_fx=Resources.Load("sounds/menu_click") as AudioClip;
 			
 		if(PlayerPrefs.HasKey(returned_from_game_text))
 			{
@@ -112,7 +112,7 @@ public class WorldSelectPlane : MonoBehaviour {
 			first_runi=true;
 			//stars for this world, if zero it is new
 			
-			string star_str= ((TextMesh)GameObject.Find("StarCount").GetComponent(typeof(TextMesh))).text;
+			string star_str= GameObject.Find("StarCount").GetComponent<TextMesh>().text;
 			star_count = Int32.Parse(star_str.Substring(0, star_str.IndexOf("/")));
 			
 			//can this be unlocked
@@ -172,7 +172,7 @@ public class WorldSelectPlane : MonoBehaviour {
 			
 			hack_string_copy_via_go.name=my_name;
 			
-			AudioSource.PlayClipAtPoint((AudioClip)click_fx, new Vector3(0, 0, 0));
+			AudioSource.PlayClipAtPoint(click_fx, new Vector3(0, 0, 0));
 			
 			}
 		}

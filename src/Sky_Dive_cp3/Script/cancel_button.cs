@@ -30,29 +30,29 @@ void Update () {
 
 public void show_pausemenu()
 	{
-	foreach(GameObject ua in gos_menu)
-		ua.active=true;		
+	foreach(GameObject go in gos_menu)
+		go.active=true;		
 	
 	}
 	
 public void hide_pausemenu()
 	{
-	foreach(GameObject ua in gos_menu)
-		ua.active=false;		
+	foreach(GameObject go in gos_menu)
+		go.active=false;		
 	}
 
 
 
 public void show_skipmenu()
 	{
-	foreach(GameObject ua in gos_skip)
-		ua.active=true;		
+	foreach(GameObject go in gos_skip)
+		go.active=true;		
 	}
 	
 public void hide_skipmenu()
 	{
-	foreach(GameObject ua in gos_skip)
-		ua.active=false;		
+	foreach(GameObject go in gos_skip)
+		go.active=false;		
 		
 	}
 	

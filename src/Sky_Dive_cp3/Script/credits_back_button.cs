@@ -3,7 +3,7 @@ using UnityEngine;
 public class credits_back_button : MonoBehaviour {
 
 	
-	object click_fx;
+	AudioClip click_fx;
 	public Texture2D basic_tex;
 	public Texture2D pushed_tex;
 	
@@ -11,7 +11,7 @@ public class credits_back_button : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 		{
-		click_fx=Resources.Load("sounds/menu_click");
+		click_fx=Resources.Load("sounds/menu_click") as AudioClip;
 		}
 	
 	// Update is called once per frame
@@ -35,7 +35,7 @@ public class credits_back_button : MonoBehaviour {
 	
 	public void OnMouseUp()
 		{
-		AudioSource.PlayClipAtPoint((AudioClip)click_fx, new Vector3(0, 0, 0));
+		AudioSource.PlayClipAtPoint(click_fx, new Vector3(0, 0, 0));
 		Application.LoadLevel("main_menu");
 		}
 	
