@@ -1,8 +1,7 @@
-// Stand-in for UnityScript's runtime (UnityScript.Lang): the Array class and UnityBuiltins that
-// the converted scripts call. Only those members.
+// Stand-in for UnityScript's runtime (UnityScript.Lang): the Array class that level_select_init
+// calls. Only those members.
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace UnityScript.Lang
 {
@@ -12,14 +11,5 @@ namespace UnityScript.Lang
         public void Push(object value) { items.Add(value); }
         public int length { get { return items.Count; } }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
-    }
-
-    public static class UnityBuiltins
-    {
-        public static float parseFloat(object value)
-        {
-            float f;
-            return float.TryParse(System.Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : float.NaN;
-        }
     }
 }

@@ -119,7 +119,6 @@ namespace UnityEngine
         public Camera camera { get { return owner.camera; } }
         public GUIText guiText { get { return owner.guiText; } }
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
         internal virtual Component CloneFor(GameObject go) { Component c = (Component)MemberwiseClone(); c.owner = go; return c; }
     }
 
