@@ -26,7 +26,7 @@ public class fps_script : MonoBehaviour
         this.timeleft -= UnityEngine.Time.deltaTime;
         this.accum += UnityEngine.Time.timeScale / UnityEngine.Time.deltaTime;
         this.frames = this.frames + 1;
-        if (!(this.timeleft <= 0)) return;
+        if (this.timeleft > 0) return;
         guiText.text = (this.accum / this.frames).ToString("f2");
         this.timeleft = this.updateInterval;
         this.accum = 0f;

@@ -56,7 +56,7 @@ public class intro_mover : MonoBehaviour
     }
 
     public virtual void Update() {
-        if (UnityEngine.Input.anyKey && this.current_step > 1 && this.current_step < 5 && !(UnityEngine.Time.time <= this.next_possible_end_time)) {
+        if (UnityEngine.Input.anyKey && this.current_step > 1 && this.current_step < 5 && UnityEngine.Time.time > this.next_possible_end_time) {
             this.next_possible_end_time = UnityEngine.Time.time + this.step_earliest_end_time[this.current_step];
             this.current_step = this.current_step + 1;
             this.first_time = false;

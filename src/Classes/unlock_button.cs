@@ -70,9 +70,9 @@ public class unlock_button : MonoBehaviour
     {
         foreach (GameObject world in worlds)
         {
-            if (!(world.transform.position.x <= -5f))
+            if (world.transform.position.x > -5f)
             {
-                if (!(world.transform.position.x >= 5f))
+                if (world.transform.position.x < 5f)
                 {
                     selected_world = world;
                 }

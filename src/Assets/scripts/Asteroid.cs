@@ -42,7 +42,7 @@ public class Asteroid : MonoBehaviour
     {
         transform.position = transform.position - Time.deltaTime * mov_vector;
         transform.Rotate(Vector3.up * (Time.deltaTime * rotate_speed));
-        if (!(transform.position.y >= -40))
+        if (transform.position.y < -40)
         {
             UnityEngine.Object.Destroy(gameObject);
         }

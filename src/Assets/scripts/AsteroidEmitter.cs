@@ -33,7 +33,7 @@ public class AsteroidEmitter : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!(Time.time <= next_fire))
+        if (Time.time > next_fire)
         {
             next_fire = Time.time + spawnTime + UnityEngine.Random.value;
             UnityEngine.Object.Instantiate(asteroid_object, transform.position + new Vector3(20 - UnityEngine.Random.Range(0f, 40f), 0, pos_change), d_rotation);

@@ -36,23 +36,23 @@ public class BlobFake : MonoBehaviour
     {
         if (first_mode)
         {
-            if (!(transform.localScale.x >= 0.49f))
+            if (transform.localScale.x < 0.49f)
             {
                 transform.localScale = transform.localScale + new Vector3(0.11f, 0, 0.11f) * Time.deltaTime;
             }
         }
         else
         {
-            if (!(transform.position.x >= -0.1f))
+            if (transform.position.x < -0.1f)
             {
                 rigidbody.MovePosition(rigidbody.position - fall_movement * Time.deltaTime * 6.1f);
             }
-            if (!(transform.position.x <= 0.1f))
+            if (transform.position.x > 0.1f)
             {
                 rigidbody.MovePosition(rigidbody.position + fall_movement * Time.deltaTime * 6.1f);
             }
         }
-        if (!(transform.position.y >= death_pos))
+        if (transform.position.y < death_pos)
         {
             rigidbody.isKinematic = true;
             renderer.enabled = false;

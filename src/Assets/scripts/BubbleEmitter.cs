@@ -30,7 +30,7 @@ public class BubbleEmitter : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!(Time.time <= next_bubble))
+        if (Time.time > next_bubble)
         {
             next_bubble = Time.time + spawnTime;
             UnityEngine.Object.Instantiate(bubble_object, transform.position + new Vector3(0, pos_change, 0), d_rotation);

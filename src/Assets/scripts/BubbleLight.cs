@@ -74,7 +74,7 @@ public class BubbleLight : MonoBehaviour
             {
                 follower.transform.position = follower.transform.position + new Vector3(0, movement_speed * Time.deltaTime, 0);
             }
-            if (Input.anyKey && alive && !(earliest_exit_time >= Time.time))
+            if (Input.anyKey && alive && earliest_exit_time < Time.time)
             {
                 alive = false;
                 if (follower != null)

@@ -37,7 +37,7 @@ public class CloudEmitter : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!(Time.time <= next_fire))
+        if (Time.time > next_fire)
         {
             next_fire = Time.time + spawnTime + UnityEngine.Random.value;
             UnityEngine.Object.Instantiate(cloud_object, transform.position + new Vector3(0, UnityEngine.Random.Range(0f, 20f), pos_change), d_rotation);

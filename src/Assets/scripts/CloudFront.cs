@@ -42,7 +42,7 @@ public class CloudFront : MonoBehaviour
         if (start_from_right)
         {
             transform.position = transform.position + new Vector3(-movement_speed * Time.deltaTime, 0, 0);
-            if (!(transform.position.x >= -45))
+            if (transform.position.x < -45)
             {
                 UnityEngine.Object.Destroy(gameObject);
             }
@@ -50,7 +50,7 @@ public class CloudFront : MonoBehaviour
         else
         {
             transform.position = transform.position + new Vector3(movement_speed * Time.deltaTime, 0, 0);
-            if (!(transform.position.x <= 45))
+            if (transform.position.x > 45)
             {
                 UnityEngine.Object.Destroy(gameObject);
             }

@@ -68,12 +68,12 @@ public class Credits_control : MonoBehaviour
     {
         if (has_been_touched)
         {
-            if (!(cumu_position >= down_limit))
+            if (cumu_position < down_limit)
             {
                 cumu_position = down_limit + 0.1f;
                 position = 0;
             }
-            if (!(cumu_position <= up_limit))
+            if (cumu_position > up_limit)
             {
                 cumu_position = up_limit - 0.1f;
                 position = 0;
@@ -87,15 +87,15 @@ public class Credits_control : MonoBehaviour
             {
                 plane_object.transform.Translate(Vector3.forward * -position);
             }
-            if (!(position <= 0.11f))
+            if (position > 0.11f)
             {
                 position -= 0.11f;
             }
-            if (!(position >= -0.11f))
+            if (position < -0.11f)
             {
                 position += 0.11f;
             }
-            if (!(Mathf.Abs(position) >= 0.1f))
+            if (Mathf.Abs(position) < 0.1f)
             {
                 position = 0;
             }

@@ -105,7 +105,7 @@ public class outro_control : MonoBehaviour
 				this.im2_first_time = true;
 				this.im2_end_time = Time.time + 4f;
 			}
-			if (!(this.im2_end_time < Time.time))
+			if (this.im2_end_time >= Time.time)
 			{
 				return;
 			}
@@ -121,7 +121,7 @@ public class outro_control : MonoBehaviour
 				this.im3_first_time = true;
 				this.im3_end_time = Time.time + 4f;
 			}
-			if (!(this.im3_end_time < Time.time))
+			if (this.im3_end_time >= Time.time)
 			{
 				return;
 			}
@@ -137,7 +137,7 @@ public class outro_control : MonoBehaviour
 				this.end_run_first_time = true;
 				this.end_run_time = Time.time + 6f;
 			}
-			if (!(this.end_run_time < Time.time))
+			if (this.end_run_time >= Time.time)
 			{
 				return;
 			}
