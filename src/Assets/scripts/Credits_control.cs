@@ -22,7 +22,7 @@ public class Credits_control : MonoBehaviour
 
     private float cumu_position;
 
-    private bool chan;
+    private bool swiping;
 
     private float moved;
 

@@ -6,7 +6,7 @@ public class Swypes : MonoBehaviour
 	public float item_change_speed = 0.1f;
 	float moved=0.0f;
 	int int_move=0;
-	bool chan=false;
+	bool swiping=false;
 	float target_position;
 	bool moving=false;
 	
@@ -91,7 +91,7 @@ public class Swypes : MonoBehaviour
 	{
 	if (Input.GetTouch(0).phase == TouchPhase.Moved) 
 		{ 
-		chan=true;
+		swiping=true;
 		moved=Input.GetTouch(0).deltaPosition.x*swipe_speed;
 		
 		if(Mathf.Abs(moved)>low_threshold)
@@ -106,9 +106,9 @@ public class Swypes : MonoBehaviour
 	
 	}
 	
-	if(Input.touchCount==0&&chan==true)
+	if(Input.touchCount==0&&swiping==true)
 		{
-		chan=false;
+		swiping=false;
 		if(Mathf.Abs(moved)<low_threshold)
 			moved=0;
 		
